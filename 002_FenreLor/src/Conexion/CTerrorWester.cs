@@ -1,0 +1,13 @@
+using Firebase.Database;
+
+
+namespace FenreLor.Conexion
+{
+    public class CTerrorWester
+    {
+        /// <summary>
+        /// One shared static client, created on first use of the class.
+        /// </summary>
+        public static FirebaseClient firebase = new FirebaseClient("https://horror-western-db.example/");
+    }
+}

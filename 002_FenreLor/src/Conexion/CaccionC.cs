@@ -1,0 +1,12 @@
+using Firebase.Database;
+
+namespace FenreLor.Conexion
+{
+    public class CaccionC
+    {
+        /// <summary>
+        /// One shared static client, created on first use of the class.
+        /// </summary>
+        public static FirebaseClient firebase = new FirebaseClient("https://action-scifi-db.example/");
+    }
+}

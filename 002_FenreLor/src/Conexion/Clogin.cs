@@ -1,0 +1,12 @@
+using Firebase.Database;
+
+namespace FenreLor.Conexion
+{
+    public class CLogin
+    {
+        /// <summary>
+        /// One shared static client, created on first use of the class.
+        /// </summary>
+        public static FirebaseClient  firebase = new FirebaseClient("https://accounts-db.example/");
+    }
+}

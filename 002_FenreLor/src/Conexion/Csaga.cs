@@ -1,0 +1,14 @@
+using Firebase.Database;
+
+namespace FenreLor.Conexion
+{
+    public class Csaga
+    {
+        /// <summary>
+        /// One shared static client, created on first use of the class.
+        /// </summary>
+        public static FirebaseClient firebase = new FirebaseClient("https://franchise-db.example/");
+
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace FenreLor.VistaModelo
+{
+    internal class MediaStoreService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace FenreLor.VistaModelo
+{
+    public class MovieViewModel : BaseViewModel
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace FenreLor.VistaModelo
+{
+    class PlayerViewModel
+    {
+    }
+}

@@ -1,0 +1,139 @@
+using zoft.MauiExtensions.Controls;
+
+namespace FenreLor.Vistas;
+
+public partial class DetalleSeries : ContentPage
+{
+    public static string ID;
+    private string reseña;
+    private string calificacion;
+    private string idcalificacion;
+    private string idpelicula;
+	private string idusuario;
+
+	public DetalleSeries(Modelo.Mpeliculas parametros)
+	{
+		InitializeComponent();
+        BindingContext = new VistaModelo.VMdetalle(Navigation, parametros);
+
+    }
+
+    protected override async void OnAppearing()
+    {
+        // This override must stay async void, so this runs again on every appearance of the page.
+        await ObtenerIdusuario();
+    }
+
+
+    private async Task ObtenerIdusuario()
+    {
+        // Any failure here (nothing saved, bad JSON, network error) is swallowed, and idusuario
+        // keeps its previous value.
+        try
+        {
+            var authProvider = new Firebase.Auth.FirebaseAuthProvider(new Firebase.Auth.FirebaseConfig("YOUR_FIREBASE_API_KEY"));
+            // The saved preference holds a whole serialized FirebaseAuth object, not a bare token,
+            // because RefreshAuthAsync takes that object.
+            var guardarId = Newtonsoft.Json.JsonConvert.DeserializeObject<Firebase.Auth.FirebaseAuth>(Preferences.Get("MyFirebaseRefreshToken", ""));
+            var authLink = await authProvider.RefreshAuthAsync(guardarId);
+            // The refreshed sign-in replaces the saved one, so the next opening renews from the
+            // newest token rather than the old one.
+            Preferences.Set("MyFirebaseRefreshToken", Newtonsoft.Json.JsonConvert.SerializeObject(authLink));
+            this.idusuario = guardarId.User.LocalId;
+
+        }
+        catch (Exception)
+        {
+
+
+        }
+
+
+    }
+
+    private void Picker_SelectedIndexChanged(object sender, EventArgs e)
+    {
+
+        Picker picker = (Picker)sender;
+        string selectedItem = (string)picker.SelectedItem;
+
+
+        // Exactly one season panel is visible after a match; the case strings must equal the
+        // picker's items exactly, or the default branch leaves every panel as it was.
+        switch (selectedItem)
+        {
+            case "Temporada 1":
+                picker.TextColor = Colors.White;
+
+                temporadauno.IsVisible = true;
+                temporadados.IsVisible = false;
+                temporadatres.IsVisible = false;
+                temporadacuatro.IsVisible = false;
+                temporadacinco.IsVisible = false;
+
+                break;
+
+            case "Temporada 2":
+                picker.TextColor = Colors.White;
+                picker.TextColor = Colors.White;
+
+                temporadauno.IsVisible = false;
+                temporadados.IsVisible = true;
+                temporadatres.IsVisible = false;
+                temporadacuatro.IsVisible = false;
+                temporadacinco.IsVisible = false;
+                break;
+
+            case "Temporada 3":
+                picker.TextColor = Colors.White;
+                temporadauno.IsVisible = false;
+                temporadados.IsVisible = false;
+                temporadatres.IsVisible = true;
+                temporadacuatro.IsVisible = false;
+                temporadacinco.IsVisible = false;
+
+                break;
+
+            case "Temporada 4":
+                picker.TextColor = Colors.White;
+                temporadauno.IsVisible = false;
+                temporadados.IsVisible = false;
+                temporadatres.IsVisible = false;
+                temporadacuatro.IsVisible = true;
+                temporadacinco.IsVisible = false;
+
+                break;
+            case "Temporada 5":
+                picker.TextColor = Colors.White;
+                temporadauno.IsVisible = false;
+                temporadados.IsVisible = false;
+                temporadatres.IsVisible = false;
+                temporadacuatro.IsVisible = false;
+                temporadacinco.IsVisible = true;
+                break;
+
+
+            default:
+                break;
+        }
+
+    }
+
+
+    private void collectionCapitulos_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+        // When the selection is cleared, FirstOrDefault yields null, and the label keeps the last
+        // episode name.
+        var selectedItem = e.CurrentSelection.FirstOrDefault() as Modelo.Mpeliculas;
+
+        if (selectedItem != null)
+        {
+            var nombre = selectedItem.Nombre;
+
+            Lbluno.Text = nombre;
+        }
+
+    }
+
+
+}

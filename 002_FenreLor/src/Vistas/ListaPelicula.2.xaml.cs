@@ -1,0 +1,32 @@
+using CommunityToolkit.Maui.Alerts;
+using CommunityToolkit.Maui.Views;
+using Firebase.Auth;
+using Microsoft.Maui.Graphics;
+using Plugin.LocalNotification;
+using Plugin.LocalNotification.AndroidOption;
+using RGPopup.Maui.Extensions;
+using FenreLor.CustomControls;
+using FenreLor.DataBaseSqLite;
+using FenreLor.Handlers;
+using FenreLor.Platforms.Android.Services;
+using TMDbLib.Objects.General;
+
+namespace FenreLor.Vistas;
+
+[XamlFilePath("Vistas\\ListaPelicula.xaml")]
+public partial class ListaPelicula : ContentPage
+{
+	/// <summary>
+	/// Private and sealed, so only ListaPelicula can create this type and nothing can derive from
+	/// it; it holds no state.
+	/// </summary>
+	private sealed class Element
+	{
+		/// <summary>
+		/// Empty parameterless constructor, behaving the same as the default one.
+		/// </summary>
+		public Element()
+		{
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using CommunityToolkit.Maui.Alerts;
+using CommunityToolkit.Maui.Core;
+using CommunityToolkit.Maui.Core.Views;
+using FenreLor.Recursos;
+using TMDbLib.Objects.Discover;
+namespace FenreLor.Vistas;
+
+public partial class ListaPelicula : ContentPage
+{
+	private sealed partial class es
+	{
+	}
+}

@@ -1,0 +1,5 @@
+namespace FenreLor.Vistas;
+
+public partial class ListaPelicula : ContentPage
+{
+}
