@@ -571,7 +571,7 @@ namespace FenreLor.VistaModelo
         
         public async Task PeliculaSagas()
         {
-            _sagas = await new Ddatos().Sagass();
+            _sagas = await new DatoSagas().Marvelcomic();
             ListaSagas = new ObservableCollection<Mpeliculas>(_sagas.Take(_pageSize));
         }
         public async Task Peliculasaccion()
@@ -591,7 +591,7 @@ namespace FenreLor.VistaModelo
         /// </summary>
         public async Task ListaMovies()
         {
-            Listamovie = await new Ddatos().SliderPeli();
+            Listamovie = await new Dcategorias().SliderPelicula();
         }
 
         /// <summary>
@@ -599,7 +599,7 @@ namespace FenreLor.VistaModelo
         /// </summary>
         public async Task Verseries()
         {
-            Listaseries = await new Ddatos().Seriep();
+            Listaseries = await new DatoSeries().Seriecard();
         }
         public async Task Comedias()
         {
@@ -776,11 +776,11 @@ namespace FenreLor.VistaModelo
         }
 
         /// <summary>
-        /// TMDb items open MovieDetailPage, without an ad request.
+        /// TMDb items open DetalleTMDB, without an ad request.
         /// </summary>
         async Task IrPeliculaTmdb(MoviesTmdb parametros)
         {
-            await Navigation.PushAsync(new MovieDetailPage(parametros));
+            await Navigation.PushAsync(new DetalleTMDB(parametros));
 
         }
 
@@ -832,7 +832,7 @@ namespace FenreLor.VistaModelo
 
         public async Task IrPedidos()
         {
-            await Navigation.PushAsync(new Pedidos());
+            await Navigation.PushAsync(new RegistrarPedidos());
 
         }
 

@@ -20,7 +20,7 @@ namespace FenreLor.VistaModelo
         {
             Navigation = navigation;
 
-            // The load is started without being awaited, so Listamovie stays null until SliderPeli
+            // The load is started without being awaited, so Listamovie stays null until SliderPelicula
             // returns and the setter notifies the view.
             ListaMovies();
         }
@@ -40,7 +40,7 @@ namespace FenreLor.VistaModelo
         public async Task ListaMovies()
         {
             // Replaces the whole list, so each call raises one change notification.
-            Listamovie = await new Ddatos().SliderPeli();
+            Listamovie = await new Dcategorias().SliderPelicula();
         }
 
         public void ProcesoSimple()

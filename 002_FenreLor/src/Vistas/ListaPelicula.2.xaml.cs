@@ -3,17 +3,10 @@ using CommunityToolkit.Maui.Views;
 using Firebase.Auth;
 using Microsoft.Maui.Graphics;
 using Plugin.LocalNotification;
-using Plugin.LocalNotification.AndroidOption;
-using RGPopup.Maui.Extensions;
-using FenreLor.CustomControls;
-using FenreLor.DataBaseSqLite;
-using FenreLor.Handlers;
-using FenreLor.Platforms.Android.Services;
 using TMDbLib.Objects.General;
 
 namespace FenreLor.Vistas;
 
-[XamlFilePath("Vistas\\ListaPelicula.xaml")]
 public partial class ListaPelicula : ContentPage
 {
 	/// <summary>

@@ -1,11 +1,9 @@
 using _Microsoft.Android.Resource.Designer;
-using Android.Hardware;
 using CommunityToolkit.Maui.Core;
 using CommunityToolkit.Maui.Views;
 using Java.Lang;
 using FenreLor.Models;
 using FenreLor.Servicios;
-using static Android.Provider.MediaStore;
 using Colors = Microsoft.Maui.Graphics.Colors;
 
 namespace FenreLor.Vistas;

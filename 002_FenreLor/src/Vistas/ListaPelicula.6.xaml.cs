@@ -1,8 +1,6 @@
 using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Maui.Core;
 using CommunityToolkit.Maui.Core.Views;
-using FenreLor.Recursos;
-using TMDbLib.Objects.Discover;
 namespace FenreLor.Vistas;
 
 public partial class ListaPelicula : ContentPage

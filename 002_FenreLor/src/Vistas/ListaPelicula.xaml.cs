@@ -1,16 +1,11 @@
 using Android.Content;
 using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Maui.Core;
-using CommunityToolkit.Maui.Media;
 using Controls.UserDialogs.Maui;
 using Firebase.Auth;
-using Firebase.Storage;
-using Plugin.Media;
-using Plugin.Media.Abstractions;
 using FenreLor.Conexion;
 using FenreLor.Modelo;
 using FenreLor.Servicios;
-using FenreLor.VistasModelo;
 using FenreLor.VistaModelo;
 using Newtonsoft.Json;
 using System.Timers;
@@ -26,7 +21,6 @@ public partial class ListaPelicula : ContentPage
     private string iduser;
     private string correo;
     private string idnegocio;
-    private MediaFile file;
     private string rutafoto;
     private string rutafotoComparar;
 
@@ -48,7 +42,7 @@ public partial class ListaPelicula : ContentPage
         };
 
         // The view model receives this page's Navigation so it can push pages itself.
-        BindingContext = new VMlistapelicula(Navigation);
+        BindingContext = new VMcategoria(Navigation);
         System.Timers.Timer aTimer = new System.Timers.Timer();
         aTimer.Elapsed += new ElapsedEventHandler(DisplayTimeEvent);
         // Set the Interval to 10 seconds.
@@ -247,7 +241,7 @@ public partial class ListaPelicula : ContentPage
             };
         }
 
-        await Navigation.PushAsync(new Pedidos());
+        await Navigation.PushAsync(new RegistrarPedidos());
     }
 
     private async void btnEstreno_Clicked(object sender, EventArgs e)
