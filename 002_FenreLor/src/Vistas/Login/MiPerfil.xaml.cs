@@ -1,28 +1,13 @@
 using Android.Util;
-using FenreLor.Modelo.Cuenta;
-using FenreLor.Vistas.Registro;
-using FenreLor.Vistas.Suscripcion;
-using static Android.Provider.Telephony;
-using FenreLor.Controlador;
-using FenreLor.Modelo.Notificaciones;
-using FenreLor.Modelo.usuarios;
-using FenreLor.Modelo.Usuarios;
+using FenreLor.Servicios;
 using FenreLor.VistaModelo;
-using FenreLor.Vistas.Layouts;
-using FenreLor.Modelo.Busquedas;
 using Firebase.Auth;
-using FenreLor.Vistas.Otros;
 using Firebase.Database;
 using CommunityToolkit.Maui.Alerts;
-using FenreLor.Database;
-using FenreLor.Modelo.Notifypush;
 using Microsoft.Maui.Controls.Shapes;
 using FenreLor.Modelo;
 using Microsoft.Maui;
-using Xe.AcrylicView;
 using Element = Microsoft.Maui.Controls.Element;
-using static Android.Icu.Text.ListFormatter;
-using Android.Icu.Text;
 
 namespace FenreLor.Vistas.Login;
 
@@ -46,10 +31,6 @@ public partial class MiPerfil : ContentPage
 	ImageButton grupo;
 	ImageButton salirapp;
 	ImageButton btnCerrarSesion;
-
-	// Elementos
-	public VistasIniciales vistasIni = new VistasIniciales();
-	public UsuarioVM user = new UsuarioVM();
 
 	/// <summary>
 	/// The "Provider" preference is read once, when the page object is built, so a value saved
@@ -135,6 +116,15 @@ public partial class MiPerfil : ContentPage
     }
 
 
+    /// <summary>
+    /// Shows the photo of the last record UsersFirebase loaded, when it has one.
+    /// </summary>
+    void cargarImgUsuario()
+    {
+        if (!string.IsNullOrEmpty(UsersFirebase.Foto))
+            MainThread.BeginInvokeOnMainThread(() => foto.Source = UsersFirebase.Foto);
+    }
+
     private void btnsubifoto_Clicked(object sender, EventArgs e)
     {
 
@@ -156,19 +146,19 @@ public partial class MiPerfil : ContentPage
 
     }
 
-    private void pagar_Clicked(object sender, EventArgs e)
+    private async void pagar_Clicked(object sender, EventArgs e)
     {
-
+        await Navigation.PushAsync(new PagosDonar());
     }
 
-    private void codigo_Clicked(object sender, EventArgs e)
+    private async void codigo_Clicked(object sender, EventArgs e)
     {
-
+        await Navigation.PushAsync(new ActivationPage());
     }
 
-    private void pedir_Clicked(object sender, EventArgs e)
+    private async void pedir_Clicked(object sender, EventArgs e)
     {
-
+        await Navigation.PushAsync(new RegistrarPedidos());
     }
 
     private void calificar_Clicked(object sender, EventArgs e)
