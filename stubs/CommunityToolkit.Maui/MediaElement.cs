@@ -1,5 +1,5 @@
 // Stand-in for CommunityToolkit.Maui.MediaElement's MediaElement: a plain View without a decoder; playing sets the state
-// to Playing and advances Position by one second a second on the app's dispatcher.
+// to Playing and advances Position by one second a second on the device's dispatcher.
 using CommunityToolkit.Maui.Core.Primitives;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Dispatching;
@@ -50,8 +50,9 @@ namespace CommunityToolkit.Maui.Views
         {
             if (Source == null) return;
             CurrentState = MediaElementState.Playing;
-            if (timer != null || Dispatcher == null) return;
-            timer = Dispatcher.CreateTimer();
+            var dispatcher = Microsoft.Maui.Dispatching.Dispatcher.GetForCurrentThread();
+            if (timer != null || dispatcher == null) return;
+            timer = dispatcher.CreateTimer();
             timer.Interval = TimeSpan.FromSeconds(1);
             timer.Tick += (s, e) => Advance();
             timer.Start();
