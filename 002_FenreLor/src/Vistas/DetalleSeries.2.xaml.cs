@@ -1,36 +1,22 @@
-using FFImageLoading;
 using FenreLor.Servicios;
-using FenreLor.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 using FenreLor.Models;
-using Newtonsoft.Json;
-using FenreLor.ViewModels.Busqueda;
 using TMDbLib.Client;
 using TMDbLib.Objects.TvShows;
 using Color = System.Drawing.Color;
 using FFImageLoading.Maui;
 
-using Firebase.Auth;
-using Firebase.Database;
-using Firebase.Database.Query;
-using FenreLor.Modelos.Usuarios;
-using Newtonsoft.Json.Linq;
-using System.ComponentModel.Design;
 using Microsoft.Maui;
-using Microsoft.Maui.Layouts;
-using Microsoft.Maui.Controls.PlatformConfiguration;
 using Microsoft.Maui.Controls.Shapes;
-using CommunityToolkit.Maui.Extensions;
 
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 
 using Application = Microsoft.Maui.Controls.Application;
-using Microsoft.Maui.Controls.Xaml.Diagnostics;
 namespace FenreLor.Vistas;
 
 [XamlCompilation(XamlCompilationOptions.Compile)]
@@ -69,6 +55,10 @@ public partial class DetalleSeries : ContentPage
     private bool SeeAds = true; 
         private bool mostrarMasInicial = true;
     public string[] items { get; set; }
+    string year;
+    /// <summary>The picked episode: title, thumbnail, description, season, quality.</summary>
+    public List<string> EpisodeTitle { get; } = new List<string>();
+    bool SeePubliToast;
 
     protected override void OnDisappearing()
     {
@@ -76,7 +66,7 @@ public partial class DetalleSeries : ContentPage
         var service = new Servicios.ServiciosDinamicos();
     }
 
-    protected override void OnAppearing()
+    protected override async void OnAppearing()
     {
         base.OnAppearing();
         // A poster value that already contains ".jpg" or ".png" is treated as a full URL. Anything
@@ -111,6 +101,7 @@ public partial class DetalleSeries : ContentPage
         _ = AnimacionAparicionWaterMark();
         poster = ParametrosRecibe.Poster;
         Nombre = ParametrosRecibe.Nombre;
+        await ObtenerIdusuario();
     }
     /// <summary>
     /// Makes one request for the show, one per season and one per episode. A show with 3 seasons of
@@ -232,8 +223,7 @@ public partial class DetalleSeries : ContentPage
         year = ParametrosRecibe.Año;
     }
     /// <summary>
-    /// Only switches the star to the filled image when the item is a favourite. The non-favourite
-    /// case leaves btnFavorito.Source untouched, so it keeps whatever the binding set.
+    /// Only marks the star as favourite (through the view model's EsFavorita) when the item is one.
     /// </summary>
     private async Task IsFavorite(string namef)
     {
@@ -241,12 +231,12 @@ public partial class DetalleSeries : ContentPage
         ServicioFavoritos servicioFavoritos = new ServicioFavoritos();
 
         // The favourite lookup uses ParametrosRecibe.Id, not the namef argument.
-        int idItem = ParametrosRecibe.Id; // ID de la película, serie o juego
+        string idItem = ParametrosRecibe.Id; // ID de la película, serie o juego
         bool esFavorito = await servicioFavoritos.EsFavorito(idItem);
 
         if (esFavorito)
         {
-            btnFavorito.Source = "https://i.postimg.cc/65bR2XzY/estrella-llena-roja.png";
+            ((VistaModelo.VMdetalle)BindingContext).EsFavorita = true;
         }
     }
 
@@ -855,6 +845,7 @@ public partial class DetalleSeries : ContentPage
     /// </summary>
     public async void Picker_SelectedIndexChanged(object sender, EventArgs e)
     {
+        MostrarTemporada(sender, e);
         // Season 2 is matched by the item text while seasons 3–5 use SelectedIndex. SelectedItem
         // is null when the index is -1, and ToString() would then throw.
         if (customPicker.SelectedItem.ToString() == "Temporada 2" && Preferences.Get("textSe", "") != "Temporada 2")
@@ -1286,12 +1277,19 @@ public partial class DetalleSeries : ContentPage
 
 
     }
+
+    /// <summary>Records the season being loaded under "textSe", so picking it again does not reload it.</summary>
+    void TapGestureRecognizer_Tapped(object sender, TappedEventArgs e)
+    {
+        Preferences.Set("textSe", customPicker.SelectedItem?.ToString());
+    }
    /// <summary>
    /// Stores the tapped episode's fields in a fixed order: title, thumbnail, description, season,
    /// quality. Readers of EpisodeTitle depend on that order.
    /// </summary>
    public void collectionCapitulos_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
+        MostrarCapitulo(sender, e);
         // Cleared before the guard, so deselection leaves EpisodeTitle empty.
         EpisodeTitle.Clear();
 
@@ -1616,6 +1614,9 @@ public partial class DetalleSeries : ContentPage
     StackLayout temporadacinco;
     CollectionView collectionCapituloscinco;
     CollectionView sugerencias;
+    Button btnQuality;
+    Label Download;
+    ImageButton btnDownload;
 
     /// <summary>
     /// Builds the page in code. Row 0 is a fixed 400 px gap over the poster, row 1 is the header,
@@ -1821,7 +1822,7 @@ public partial class DetalleSeries : ContentPage
             TextColor = Microsoft.Maui.Graphics.Color.FromArgb("#E8E8E8"),
             FontSize = 15
         };
-        lblCalidad.SetBinding(Label.TextProperty, "ParametrosRecibe.Slider");
+        lblCalidad.SetBinding(Label.TextProperty, "ParametrosRecibe.Calidad");
 
         var marcoCalidad = new Border
         {
@@ -1836,6 +1837,16 @@ public partial class DetalleSeries : ContentPage
         };
         filaInfo.Children.Add(marcoCalidad);
         cabecera.Children.Add(filaInfo);
+
+        // Descarga: el botón muestra u oculta el enlace de descarga
+        btnQuality = new Button { Text = "Descargar", TextColor = Colors.White, FontFamily = "rim", FontSize = 13, BackgroundColor = Colors.OrangeRed, Margin = new Thickness(20, 10, 20, 0) };
+        btnQuality.Clicked += OnQualityClicked;
+        Download = new Label { TextColor = Colors.White, FontFamily = "rim", VerticalTextAlignment = TextAlignment.Center, IsVisible = false };
+        Download.SetBinding(Label.TextProperty, "ParametrosRecibe.Calidad");
+        btnDownload = new ImageButton { Source = "https://i.postimg.cc/y84d8rw3/descargar-morado.png", HeightRequest = 40, WidthRequest = 40, IsVisible = false };
+        btnDownload.Clicked += OnDownloadClicked;
+        cabecera.Children.Add(btnQuality);
+        cabecera.Children.Add(new StackLayout { Orientation = StackOrientation.Horizontal, Margin = new Thickness(20, 5), Spacing = 10, Children = { Download, btnDownload } });
 
         var bloqueDescripcion = new StackLayout { Margin = new Thickness(20, 10) };
 
@@ -1910,8 +1921,7 @@ public partial class DetalleSeries : ContentPage
         detalles.Children.Add(marcoSelector);
 
         // Temporadas
-        collectionCapitulos = new CollectionView { SelectionMode = SelectionMode.Single };
-        collectionCapitulos.SelectionChanged += collectionCapitulos_SelectionChanged;
+        collectionCapitulos = new CollectionView();
         temporadauno = CrearSeccionTemporada(3, "ParametrosRecibe.Season1", collectionCapitulos, "Listacapitulos", CrearPlantillaTemporadaUno, true);
         detalles.Children.Add(temporadauno);
 
@@ -1924,7 +1934,7 @@ public partial class DetalleSeries : ContentPage
         detalles.Children.Add(temporadatres);
 
         collectionCapituloscuatro = new CollectionView();
-        temporadacuatro = CrearSeccionTemporada(6, "ParametrosRecibe.Season3", collectionCapituloscuatro, "ListacapitulosCuatro", CrearPlantillaTemporadaCuatro, false);
+        temporadacuatro = CrearSeccionTemporada(6, "ParametrosRecibe.Season4", collectionCapituloscuatro, "ListacapitulosCuatro", CrearPlantillaTemporadaCuatro, false);
         detalles.Children.Add(temporadacuatro);
 
         collectionCapituloscinco = new CollectionView();
@@ -2026,9 +2036,39 @@ public partial class DetalleSeries : ContentPage
         capitulos.SetBinding(ItemsView.ItemsSourceProperty, rutaCapitulos);
         capitulos.ItemsLayout = new LinearItemsLayout(ItemsLayoutOrientation.Vertical) { ItemSpacing = 25 };
         capitulos.ItemTemplate = new DataTemplate(plantilla);
+        capitulos.SelectionMode = SelectionMode.Single;
+        capitulos.SelectionChanged += collectionCapitulos_SelectionChanged;
         seccion.Children.Add(capitulos);
 
         return seccion;
+    }
+
+    object CrearPlantillaTemporadaUno() => CrearPlantillaCapitulo();
+    object CrearPlantillaTemporadaDos() => CrearPlantillaCapitulo();
+    object CrearPlantillaTemporadaTres() => CrearPlantillaCapitulo();
+    object CrearPlantillaTemporadaCuatro() => CrearPlantillaCapitulo();
+    object CrearPlantillaTemporadaCinco() => CrearPlantillaCapitulo();
+
+    /// <summary>One episode (Models.listCapitulos): thumbnail, then title over description.</summary>
+    object CrearPlantillaCapitulo()
+    {
+        var miniatura = new Microsoft.Maui.Controls.Image { WidthRequest = 120, HeightRequest = 70, Aspect = Aspect.AspectFill };
+        miniatura.SetBinding(Microsoft.Maui.Controls.Image.SourceProperty, "Thumbnail");
+        var titulo = new Label { TextColor = Colors.White, FontFamily = "rim", FontSize = 14 };
+        titulo.SetBinding(Label.TextProperty, "Title");
+        var resumen = new Label { TextColor = Colors.Gray, FontFamily = "rim", FontSize = 11, MaxLines = 3 };
+        resumen.SetBinding(Label.TextProperty, "Descripcion");
+        return new StackLayout { Orientation = StackOrientation.Horizontal, Spacing = 10, Children = { miniatura, new StackLayout { Children = { titulo, resumen } } } };
+    }
+
+    /// <summary>One suggested series (Modelo.Mpeliculas): poster over name.</summary>
+    object CrearPlantillaSugerencias()
+    {
+        var portada = new CachedImage { WidthRequest = 110, HeightRequest = 160, Aspect = Aspect.AspectFill };
+        portada.SetBinding(CachedImage.SourceProperty, "Poster");
+        var nombre = new Label { TextColor = Colors.White, FontFamily = "rim", FontSize = 12, WidthRequest = 110, LineBreakMode = LineBreakMode.TailTruncation };
+        nombre.SetBinding(Label.TextProperty, "Nombre");
+        return new StackLayout { Children = { portada, nombre } };
     }
 
 

@@ -1,5 +1,3 @@
-using zoft.MauiExtensions.Controls;
-
 namespace FenreLor.Vistas;
 
 public partial class DetalleSeries : ContentPage
@@ -15,15 +13,13 @@ public partial class DetalleSeries : ContentPage
 	{
 		InitializeComponent();
         BindingContext = new VistaModelo.VMdetalle(Navigation, parametros);
+        Preferences.Set("textSe", "");
+        ParametrosRecibe = new Models.Parametros { Id = parametros.ID, Nombre = parametros.Nombre, Descripcion = parametros.Descripcion, Año = parametros.Año, Poster = parametros.Poster, Slider = parametros.Slider, Tags = parametros.Calidad ?? "", Descargar = parametros.Videos, SeasonMovieDetail = parametros.ID };
 
     }
 
-    protected override async void OnAppearing()
-    {
-        // This override must stay async void, so this runs again on every appearance of the page.
-        await ObtenerIdusuario();
-    }
-
+    /// <summary>The series shown; season N's details are read under "{SeasonMovieDetail}-N".</summary>
+    public Models.Parametros ParametrosRecibe { get; set; }
 
     private async Task ObtenerIdusuario()
     {
@@ -51,7 +47,8 @@ public partial class DetalleSeries : ContentPage
 
     }
 
-    private void Picker_SelectedIndexChanged(object sender, EventArgs e)
+    /// <summary>Season part of Picker_SelectedIndexChanged: shows the picked season's panel.</summary>
+    private void MostrarTemporada(object sender, EventArgs e)
     {
 
         Picker picker = (Picker)sender;
@@ -120,15 +117,16 @@ public partial class DetalleSeries : ContentPage
     }
 
 
-    private void collectionCapitulos_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    /// <summary>Part of collectionCapitulos_SelectionChanged: shows the picked episode's title.</summary>
+    private void MostrarCapitulo(object sender, SelectionChangedEventArgs e)
     {
         // When the selection is cleared, FirstOrDefault yields null, and the label keeps the last
         // episode name.
-        var selectedItem = e.CurrentSelection.FirstOrDefault() as Modelo.Mpeliculas;
+        var selectedItem = e.CurrentSelection.FirstOrDefault() as Models.listCapitulos;
 
         if (selectedItem != null)
         {
-            var nombre = selectedItem.Nombre;
+            var nombre = selectedItem.Title;
 
             Lbluno.Text = nombre;
         }
