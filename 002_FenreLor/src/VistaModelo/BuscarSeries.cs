@@ -20,9 +20,12 @@ namespace FenreLor.VistaModelo
         }
         DatoSeries ddatos = new DatoSeries();
         public ObservableCollection<Mpeliculas> IngredientsCollection = new ObservableCollection<Mpeliculas>();
+        public List<Mpeliculas> ListViewSource => IngredientsCollection.Distinct(new Converter.PeliculaComparar()).ToList();
+        public bool IsRefreshing => false;
 
         public BuscarSeries()
         {
+            IngredientsCollection.CollectionChanged += (s, e) => OnPropertyChanged(nameof(ListViewSource));
             SeriEstreno();
             SeriAccion();
             SeriCrimen();

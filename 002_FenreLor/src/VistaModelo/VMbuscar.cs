@@ -21,8 +21,11 @@ namespace FenreLor.VistaModelo
         }
         Ddatos ddatos = new Ddatos();
         public ObservableCollection<Mpeliculas> IngredientsCollection2 = new ObservableCollection<Mpeliculas>();
+        public List<Mpeliculas> ListViewSource => IngredientsCollection2.Distinct(new Converter.PeliculaComparar()).ToList();
+        public bool IsRefreshing => false;
         public VMbuscar()
         {
+            IngredientsCollection2.CollectionChanged += (s, e) => OnPropertyChanged(nameof(ListViewSource));
             TestListViewBindingAsync();
             ListaSAGAS();
             Otaku();

@@ -1,4 +1,3 @@
-using RGPopup.Maui.Extensions;
 using FenreLor.VistaModelo;
 using System;
 using System.Linq;
@@ -31,8 +30,8 @@ public partial class BuscadorPeli : ContentPage
             // Si hay texto, filtramos la lista
             var searchText = e.NewTextValue.ToLower();
             // Matching is case-insensitive by lowering both sides; Distinct with PeliculaComparar
-            // removes duplicate films after filtering, e.g. two entries "Up" and "UP" typed "up"
-            // collapse per that comparer.
+            // removes duplicate films after filtering: the same name in two genres shows once, while
+            // "Up" and "UP" are two titles and both stay.
             this.ListViewName.ItemsSource = model.IngredientsCollection2.Where(i => i.Nombre.ToLower().Contains(searchText)).Distinct(new Converter.PeliculaComparar()).ToList();
         }
     }
@@ -44,7 +43,9 @@ public partial class BuscadorPeli : ContentPage
     
     private async void ListViewName_ItemSelected(object sender, SelectedItemChangedEventArgs e)
     {
-        // SelectedItem can be null when selection clears, and that null reaches DetallePelicula.
+        if (e.SelectedItem == null) return;
+        // Cleared so that picking the same film again after coming back opens it again.
+        ListViewName.SelectedItem = null;
         await Navigation.PushAsync(new DetallePelicula(e.SelectedItem as Modelo.Mpeliculas));
     }
 

@@ -21,6 +21,8 @@ public partial class BuscadorSeries : ContentPage
 
     private async void ListViewName_ItemSelected(object sender, SelectedItemChangedEventArgs e)
     {
+		if (e.SelectedItem == null) return;
+		ListViewName2.SelectedItem = null;
 		// The cast yields null if the selected item is not an Mpeliculas.
 		await Navigation.PushAsync(new DetalleSeries(e.SelectedItem as Mpeliculas));
     }

@@ -1,37 +1,20 @@
-using System;
-using System.Net;
-using System.Net.Http.Headers;
-using AlohaKit.Animations;
-using FFImageLoading;
-using Firebase.Auth;
 using Microsoft.Maui.Controls.Shapes;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using FenreLor.Config;
-using FenreLor.Data;
-using FenreLor.Datos_Firebase.DTOs;
-using FenreLor.Datos_Firebase.Services;
-using FenreLor.Vistas.Ajustes;
-using FenreLor.Vistas.Alerta;
-using FenreLor.Vistas.ComprarSub.Efectivo;
-using FenreLor.Vistas.ComprarSub.Paypal;
-using FenreLor.Vistas.Contacto;
-using FenreLor.Vistas.Update;
-using FenreLor.Vistas.VideoPlayer;
+using FenreLor.Modelo;
+using FenreLor.VistaModelo;
 
 namespace FenreLor.Vistas.ListaSeries;
 
 public partial class ListaSeries : ContentPage
 {
-    /// <summary>
-    /// Public and never assigned in this class; any caller that reads it before setting it gets
-    /// null.
-    /// </summary>
-    public FirebaseAuthClient _firebaseAuthClient;
+    private CarouselView Carousel;
+    private Image foto;
+    private IndicatorView CardView;
+    private CollectionView estreno, pedidoo, accion, ciencia, comedia, wester;
 
     public ListaSeries()
     {
         InitializeComponent();
+        BindingContext = new VMlistaseries(Navigation);
     }
 
     /// <summary>
@@ -324,5 +307,30 @@ public partial class ListaSeries : ContentPage
         });
 
         return opcion;
+    }
+
+    private object PlantillaSlider() => CrearTarjeta("Slider", 500, 400);
+    private object PlantillaEstrenos() => CrearTarjeta("Poster", 250, 150);
+    private object PlantillaCrimen() => CrearTarjeta("Poster", 250, 150);
+    private object PlantillaAccion() => CrearTarjeta("Poster", 250, 150);
+    private object PlantillaDrama() => CrearTarjeta("Poster", 250, 150);
+    private object PlantillaReality() => CrearTarjeta("Poster", 250, 150);
+    private object PlantillaCiencia() => CrearTarjeta("Poster", 250, 150);
+
+    /// <summary>
+    /// One item of a row or of the carousel: the image named by imagen and the series name; a tap
+    /// opens DetalleSeries for the item it shows.
+    /// </summary>
+    private View CrearTarjeta(string imagen, double alto, double ancho)
+    {
+        var poster = new Image { Aspect = Aspect.AspectFill, HeightRequest = alto, WidthRequest = ancho };
+        poster.SetBinding(Image.SourceProperty, imagen);
+        var nombre = new Label { TextColor = Colors.White, FontFamily = "rim", FontSize = 12, WidthRequest = ancho, LineBreakMode = LineBreakMode.TailTruncation };
+        nombre.SetBinding(Label.TextProperty, "Nombre");
+        var tarjeta = new VerticalStackLayout { Children = { poster, nombre } };
+        var tocar = new TapGestureRecognizer();
+        tocar.Command = new Command(async () => await Navigation.PushAsync(new DetalleSeries((Mpeliculas)tarjeta.BindingContext)));
+        tarjeta.GestureRecognizers.Add(tocar);
+        return tarjeta;
     }
 }
