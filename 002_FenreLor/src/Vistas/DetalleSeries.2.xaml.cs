@@ -1322,23 +1322,21 @@ public partial class DetalleSeries : ContentPage
 
     }
     /// <summary>
-    /// Returning true suppresses the default back navigation. A fresh detail page is pushed
-    /// instead, with EntoDetaSeri set so MainPage can tell this path apart.
+    /// Returning true suppresses the default back navigation. The page pops itself instead, with
+    /// EntoDetaSeri set so MainPage can tell this path apart.
     /// </summary>
     protected override bool OnBackButtonPressed()
     {
-        Vistas.DetalleSeries page = new Vistas.DetalleSeries();
         MainPage.EntoDetaSeri = true;
-        Navigation.PushAsync(page);
+        Navigation.PopAsync();
         Preferences.Set("TipoContenidoMixes", "Todos");
         return true;
     }
 
     async void OnVolverClicked(object sender, EventArgs e)
     {
-        Vistas.DetalleSeries page = new Vistas.DetalleSeries();
         MainPage.EntoDetaSeri = true;
-        await Navigation.PushAsync(page);
+        await Navigation.PopAsync();
 
 
         Preferences.Set("TipoContenidoMixes", "Todos");
