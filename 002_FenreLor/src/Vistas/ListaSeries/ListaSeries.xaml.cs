@@ -15,6 +15,23 @@ public partial class ListaSeries : ContentPage
     {
         InitializeComponent();
         BindingContext = new VMlistaseries(Navigation);
+        foreach (var lista in new[] { estreno, pedidoo, accion, ciencia, comedia, wester })
+        {
+            lista.SelectionMode = SelectionMode.Single;
+            lista.SelectionChanged += Serie_SelectionChanged;
+        }
+    }
+
+    /// <summary>
+    /// A tap on a row item selects it: open that series and clear the selection, so the same item
+    /// opens again after coming back.
+    /// </summary>
+    private async void Serie_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+        if (e.CurrentSelection.FirstOrDefault() is not Mpeliculas serie)
+            return;
+        ((CollectionView)sender).SelectedItem = null;
+        await Navigation.PushAsync(new DetalleSeries(serie));
     }
 
     /// <summary>
@@ -309,7 +326,6 @@ public partial class ListaSeries : ContentPage
         return opcion;
     }
 
-    private object PlantillaSlider() => CrearTarjeta("Slider", 500, 400);
     private object PlantillaEstrenos() => CrearTarjeta("Poster", 250, 150);
     private object PlantillaCrimen() => CrearTarjeta("Poster", 250, 150);
     private object PlantillaAccion() => CrearTarjeta("Poster", 250, 150);
@@ -318,19 +334,26 @@ public partial class ListaSeries : ContentPage
     private object PlantillaCiencia() => CrearTarjeta("Poster", 250, 150);
 
     /// <summary>
-    /// One item of a row or of the carousel: the image named by imagen and the series name; a tap
-    /// opens DetalleSeries for the item it shows.
+    /// The carousel does not select, so its item opens the series on a tap of its own.
     /// </summary>
-    private View CrearTarjeta(string imagen, double alto, double ancho)
+    private object PlantillaSlider()
+    {
+        var tarjeta = CrearTarjeta("Slider", 500, 400);
+        var tocar = new TapGestureRecognizer();
+        tocar.Command = new Command(async () => await Navigation.PushAsync(new DetalleSeries((Mpeliculas)tarjeta.BindingContext)));
+        tarjeta.GestureRecognizers.Add(tocar);
+        return tarjeta;
+    }
+
+    /// <summary>
+    /// One item: the image named by imagen and the series name.
+    /// </summary>
+    private static View CrearTarjeta(string imagen, double alto, double ancho)
     {
         var poster = new Image { Aspect = Aspect.AspectFill, HeightRequest = alto, WidthRequest = ancho };
         poster.SetBinding(Image.SourceProperty, imagen);
         var nombre = new Label { TextColor = Colors.White, FontFamily = "rim", FontSize = 12, WidthRequest = ancho, LineBreakMode = LineBreakMode.TailTruncation };
         nombre.SetBinding(Label.TextProperty, "Nombre");
-        var tarjeta = new VerticalStackLayout { Children = { poster, nombre } };
-        var tocar = new TapGestureRecognizer();
-        tocar.Command = new Command(async () => await Navigation.PushAsync(new DetalleSeries((Mpeliculas)tarjeta.BindingContext)));
-        tarjeta.GestureRecognizers.Add(tocar);
-        return tarjeta;
+        return new VerticalStackLayout { Children = { poster, nombre } };
     }
 }
