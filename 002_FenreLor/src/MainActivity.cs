@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Android.Content;
-using Android.Graphics;
 using Android.Util;
 using Android.Gms.Ads;
 using FenreLor.PiPinterfax;

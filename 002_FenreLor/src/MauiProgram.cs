@@ -1,10 +1,8 @@
 using CommunityToolkit.Maui;
 using Microsoft.Extensions.Logging;
-using CommunityToolkit.Maui.MediaElement;
 using Plugin.LocalNotification;
 using Firebase;
 using Firebase.Auth;
-using Plugin.LocalNotification.EventArgs;
 using FenreLor.Servicios;
 using FenreLor.Vistas;
 using FenreLor.Vistas.PagPrincipal;

@@ -1,6 +1,5 @@
 using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Maui.Core;
-using CommunityToolkit.Maui.Core.Views;
 namespace FenreLor.Vistas;
 
 public partial class ListaPelicula : ContentPage

@@ -1,6 +1,5 @@
 using FFImageLoading.Maui;
 using FenreLor.Modelo;
-using TMDbLib.Objects.Movies;
 
 namespace FenreLor.Vistas;
 
