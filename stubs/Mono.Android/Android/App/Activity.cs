@@ -1,0 +1,38 @@
+// Stands in for Android (Mono.Android): Android.App.Activity, the screen the app runs in.
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+
+namespace Android.App
+{
+    public class Activity : Context
+    {
+        ScreenOrientation requestedOrientation;
+
+        public Activity() { }
+
+        /// <summary>The activity's window, attached before OnCreate as on a device.</summary>
+        public Android.Views.Window Window { get; } = new Android.Views.Window();
+
+        public bool IsInPictureInPictureMode { get; private set; }
+
+        public ScreenOrientation RequestedOrientation
+        {
+            get => requestedOrientation;
+            set
+            {
+                requestedOrientation = value;
+                Console.WriteLine($"[orientation] {value}");
+            }
+        }
+
+        protected virtual void OnCreate(Bundle savedInstanceState) { }
+
+        public bool EnterPictureInPictureMode(PictureInPictureParams @params)
+        {
+            IsInPictureInPictureMode = true;
+            Console.WriteLine($"[pip] entered {@params.AspectRatio}");
+            return true;
+        }
+    }
+}
