@@ -16,7 +16,8 @@ namespace MauiHost
         public static string DataFolder =>
             Environment.GetEnvironmentVariable("DEVICE_DATA") ?? Path.Combine(Environment.CurrentDirectory, "device-data");
 
-        internal static void Install()
+        /// <summary>Installs the services; the host calls it before CreateMauiApp(), tests may call it earlier.</summary>
+        public static void Install()
         {
             DispatcherProvider.SetCurrent(HostDispatcher.Instance);
             typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.NonPublic | BindingFlags.Static)
