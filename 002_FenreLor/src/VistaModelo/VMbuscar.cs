@@ -120,7 +120,7 @@ namespace FenreLor.VistaModelo
         }
         private async Task ListaSAGAS()
         {
-            var it = await ddatos.Sagass();
+            var it = await new DatoSagas().Marvelcomic();
             foreach (var person in it)
             {
                 IngredientsCollection2.Add(person);
