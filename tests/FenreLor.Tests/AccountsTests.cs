@@ -1,0 +1,62 @@
+// Jobs B3, B4, B15, B17: create an account, sign in, the profile and the donations page, driven through the pages.
+using FenreLor.Vistas;
+using FenreLor.Vistas.Login;
+using Xunit;
+
+namespace FenreLor.Tests;
+
+public class AccountsTests
+{
+    static void Type(AppHarness app, string name, string text) => app.Do($"type {app.Number(name)} {text}");
+
+    static string Since(AppHarness app, int start) => app.Output[start..];
+
+    [Fact]
+    public async Task Cuenta_nueva_inicia_sesion_y_se_ve_en_el_perfil()
+    {
+        using var app = AppHarness.Start();
+        app.Tap("iniciarsesion");
+        app.Tap("btniniciar");
+        Type(app, "txtlogin", "ana@prueba.example");
+        app.Tap("btniniciar");
+        app.Tap("btncrearcuenta");
+        Assert.IsType<CrearCuenta>(app.CurrentPage);
+        app.Tap("btncrear");
+        Assert.Contains("[alert] Alerta: Ingrese su correo", app.Output);
+        Assert.Contains("[alert] Alerta: Ingrese su contraseña", app.Output);
+        Assert.Contains("[alert] Alerta: Ingrese su nombre", app.Output);
+        Type(app, "txtnombre", "Ana Prueba");
+        Type(app, "txtcorreo", "ana@prueba.example");
+        Type(app, "txtcontraseña", "123456");
+        app.Tap("btncrear");
+        Assert.IsType<ListaPelicula>(app.CurrentPage);
+
+        // Another device with the same accounts: the welcome page again, then sign-in.
+        File.Delete(Path.Combine(app.DeviceData, "preferences.json"));
+        app.Restart();
+        app.Tap("registrarse");
+        Type(app, "txtnombre", "Otra");
+        Type(app, "txtcorreo", "ana@prueba.example");
+        Type(app, "txtcontraseña", "654321");
+        app.Tap("btncrear");
+        Assert.Contains("[alert] Alerta: El correo ya tiene una cuenta", app.Output);
+        app.Do("back");
+        app.Tap("iniciarsesion");
+        Type(app, "txtlogin", "ana@prueba.example");
+        Type(app, "txtcontraseña", "654321");
+        var start = app.Output.Length;
+        app.Tap("btniniciar");
+        Assert.Contains("[alert] Alerta: Correo o contraseña invalidos", Since(app, start));
+        Type(app, "txtcontraseña", "123456");
+        app.Tap("btniniciar");
+        Assert.IsType<ListaPelicula>(app.CurrentPage);
+        Assert.DoesNotContain("¡sesion expirada!", app.Output);
+
+        app.Tap("Perfil");
+        await app.WaitUntil(() => app.Screen.Contains("Entry \"Ana Prueba\"") && app.Screen.Contains("Entry \"ana@prueba.example\""));
+        app.Do($"tap {app.Number("Pueden Donar") + 1}");
+        Assert.IsType<PagosDonar>(app.CurrentPage);
+        app.Tap("Volver");
+        Assert.IsType<MiPerfil>(app.CurrentPage);
+    }
+}
