@@ -1,0 +1,101 @@
+// Job B10 (series detail) on the sample series "Ciudad de Cristal" (h5-cristal), opened as the series list opens it.
+using FenreLor.Datos;
+using FenreLor.Modelo;
+using FenreLor.Vistas;
+using Firebase.Auth;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace FenreLor.Tests;
+
+public class SeriesDetailTests
+{
+    /// <summary>Starts the app (poster addresses pointed at this run's TMDb server), runs antes, opens the series.</summary>
+    static async Task<(AppHarness, DetalleSeries)> AbrirSerie(Func<Task> antes = null)
+    {
+        var app = AppHarness.Start(h =>
+        {
+            var datos = Path.Combine(h.FirebaseData, "shows-db.example.json");
+            var tmdb = new Uri(Environment.GetEnvironmentVariable("TMDB_BASE_URL")).Authority;
+            File.WriteAllText(datos, File.ReadAllText(datos).Replace("127.0.0.1:5000", tmdb));
+        });
+        Mpeliculas.Idkey = "usuario-h5";
+        if (antes != null)
+            await antes();
+        var serie = (await new DatoSeries().Serieestreno()).Single(s => s.ID == "h5-cristal");
+        await app.CurrentPage.Navigation.PushAsync(new DetalleSeries(serie));
+        return (app, (DetalleSeries)app.CurrentPage);
+    }
+
+    /// <summary>The device's number of the first view whose line contains <paramref name="texto"/>.</summary>
+    static int Num(AppHarness app, string texto) =>
+        int.Parse(app.Screen.Split('\n').First(l => l.Contains(texto) && !l.StartsWith("      ")).Trim().Split(' ')[0]);
+
+    [Fact]
+    public async Task B10_temporadas_capitulo_favorito_color_del_poster_y_volver()
+    {
+        var (app, pagina) = await AbrirSerie();
+        using (app)
+        {
+            var pantalla = app.Screen;
+            Assert.Contains("Label \"Ciudad de Cristal\"", pantalla);
+            Assert.Contains("Label \"2021\"", pantalla);
+            Assert.Contains("una periodista busca lo único que se oculta", pantalla);
+            Assert.Contains("| Reflejos |", pantalla);
+            Assert.Contains("| Vidrio roto |", pantalla);
+            await app.WaitUntil(() => pagina.ParametrosRecibe.ColorCode == "20232"); // poster-rojo.png centre pixel: R 202, G 32
+
+            app.Do($"pick {Num(app, "Picker")} 1");
+            Assert.Contains("| Prisma |", app.Screen);
+            Assert.DoesNotContain("Reflejos", app.Screen);
+            app.Do($"pick {Num(app, "CollectionView")} 1");
+            Assert.Contains("Label \"Transparencia\"", app.Screen);
+
+            var favoritos = Path.Combine(app.FirebaseData, "favorites-db.example.json");
+            app.Do($"tap {Num(app, "normalc.png")}");
+            await app.WaitUntil(() => File.ReadAllText(favoritos).Contains("\"h5-cristal\""));
+            app.Do($"tap {Num(app, "activoc.png")}");
+            await app.WaitUntil(() => !File.ReadAllText(favoritos).Contains("\"h5-cristal\""));
+            Assert.Contains("normalc.png", app.Screen);
+
+            app.Do("back");
+            Assert.IsNotType<DetalleSeries>(app.CurrentPage);
+        }
+    }
+
+    [Fact]
+    public async Task Los_manejadores_unidos_hacen_lo_de_ambas_piezas()
+    {
+        FirebaseAuthLink cuenta = null;
+        var (app, pagina) = await AbrirSerie(async () =>
+        {
+            cuenta = await new FirebaseAuthProvider(new FirebaseConfig("k")).CreateUserWithEmailAndPasswordAsync("h5@prueba.example", "123456");
+            Preferences.Set("MyFirebaseRefreshToken", JsonConvert.SerializeObject(cuenta));
+        });
+        using (app)
+        {
+            // OnAppearing: the first piece refreshes the saved session, the second one samples the poster.
+            await app.WaitUntil(() => JsonConvert.DeserializeObject<FirebaseAuth>(Preferences.Get("MyFirebaseRefreshToken", "")).FirebaseToken != cuenta.FirebaseToken);
+
+            // "Temporada 2": the panel switches and season "h5-cristal-2" is read once, with its download address.
+            app.Do($"pick {Num(app, "Picker")} 1");
+            Assert.Equal(2, pagina.ParametrosRecibe.SeasonTMDID);
+            Assert.Equal("Temporada 2", Preferences.Get("textSe", ""));
+            app.Tap("Descargar");
+            app.Do($"tap {Num(app, "descargar-morado.png")}");
+            Assert.Contains("[launcher] https://videos.example/ciudad-de-cristal-t2.mp4", app.Output);
+
+            // "Temporada 1" only switches the panel back.
+            app.Do($"pick {Num(app, "Picker")} 0");
+            Assert.Contains("| Reflejos |", app.Screen);
+            Assert.DoesNotContain("Prisma", app.Screen);
+            Assert.Equal(2, pagina.ParametrosRecibe.SeasonTMDID);
+
+            // An episode: its title is shown and its fields are kept for the player.
+            app.Do($"pick {Num(app, "CollectionView")} 0");
+            Assert.Contains("Label \"Reflejos\"", app.Screen);
+            Assert.Equal(["Reflejos", "Primer día en la redacción.", "1", "HD"], pagina.EpisodeTitle.Where((_, i) => i != 1));
+            Assert.True(MainPage.PubliToast);
+        }
+    }
+}
