@@ -13,6 +13,7 @@ namespace DeviceHost
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly List<View> Views = new();
+        static readonly Dictionary<DataTemplate, object> Drawn = new(); // one drawn item a template, bound to each item in turn
 
         /// <summary>What Android does at launch: the application first, then the launcher activity.</summary>
         public static MainActivity Start()
@@ -100,11 +101,14 @@ namespace DeviceHost
         /// <summary>An item drawn through its template: the texts and image sources it shows.</summary>
         static string ItemText(object item, DataTemplate template, Element list)
         {
+            object content = null;
             if (template is DataTemplateSelector selector)
                 template = selector.SelectTemplate(item, list);
-            var content = template?.CreateContent();
-            if (content is ViewCell cell)
-                content = cell.View;
+            if (template != null && !Drawn.TryGetValue(template, out content))
+            {
+                content = template.CreateContent();
+                Drawn[template] = content = content is ViewCell cell ? cell.View : content;
+            }
             if (content is not Element element)
                 return (item.GetType().GetProperty("Nombre")?.GetValue(item) ?? item).ToString();
             ((BindableObject)element).BindingContext = item;
