@@ -1,14 +1,13 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using CommunityToolkit.Maui.MediaElement.Converters;
 using Controls.UserDialogs.Maui;
 using Firebase.Auth;
+using Firebase.Database.Query;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Newtonsoft.Json;
-using FenreLor.Eextends;
-using FenreLor.Hub;
+using FenreLor.Conexion;
 using FenreLor.Modelo;
 using FenreLor.Vistas;
 
@@ -39,6 +38,15 @@ namespace FenreLor.VistaModelo
         {
             get => _listafavorito;
             set => SetValue(ref _listafavorito, value);
+        }
+
+        /// <summary>
+        /// Reads the signed-in user's node Favoritos/{Idkey}; the ID comes from the node key.
+        /// </summary>
+        public async Task CargarFavoritos()
+        {
+            var coleccion = await Cfavoritos.firebase.Child("Favoritos").Child(Mpeliculas.Idkey).OnceAsync<Mpeliculas>();
+            ListaFavorito = coleccion.Select(item => { item.Object.ID = item.Key; return item.Object; }).ToList();
         }
 
         /// <summary>
