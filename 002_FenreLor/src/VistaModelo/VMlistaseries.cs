@@ -45,7 +45,7 @@ namespace FenreLor.VistaModelo
 
         public ICommand IrBuscarcommand => Ir(() => new BuscadorSeries());
         public ICommand CrearCuentaokcommand => Ir(() => new Vistas.Login.MiPerfil());
-        public ICommand IrinicioCommand => Ir(() => new ListaPelicula());
+        public ICommand IrinicioCommand => new Command(async () => await Navigation.PopToRootAsync());
         public ICommand IrlistaSeriescommand => Ir(() => new ListaSeries());
         public ICommand IrListaFavoritoscommand => Ir(() => new FavoritoPage());
         public ICommand IrPerfilcommand => Ir(() => new Vistas.Login.MiPerfil());
