@@ -3,6 +3,9 @@ namespace FenreLor
     public partial class MainPage : ContentPage
     {
         int count = 0;
+        /// <summary>Flags and values the series detail page sets and reads.</summary>
+        public static string Youitube;
+        public static bool SkipUpdate, PubliToast, EntoDetaSeri;
 
         public MainPage()
         {

@@ -1,0 +1,95 @@
+// Jobs B5 (catalogue home), B6 (category pages, load-more, ads gate) and B19 (counts).
+using Firebase.Auth;
+using Firebase.Database.Query;
+using FenreLor.Conexion;
+using FenreLor.Modelo;
+using FenreLor.VistaModelo;
+using FenreLor.Vistas;
+using FenreLor.Vistas.Categoria;
+using FenreLor.Vistas.ListaSeries;
+using FenreLor.Vistas.Login;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace FenreLor.Tests;
+
+public class CatalogueTests
+{
+    static AppHarness Catalogue(Action<AppHarness> prepare = null) => AppHarness.Start(app =>
+    {
+        Preferences.Set("HasSeenWelcomePage", true);
+        prepare?.Invoke(app);
+    });
+
+    [Fact]
+    public async Task B5_home_shows_rows_user_photo_advancing_slider_and_bottom_bar()
+    {
+        using var app = Catalogue(app =>
+        {
+            var cuenta = new FirebaseAuthProvider(new FirebaseConfig("k")).CreateUserWithEmailAndPasswordAsync("luz@prueba.example", "secreta").Result;
+            Preferences.Set("MyFirebaseRefreshToken", JsonConvert.SerializeObject(cuenta));
+            CLogin.firebase.Child("Negocios").PostAsync(new Mnegocios { idusuario = "otro", foto = "https://img.example/otro.png" }).Wait();
+            CLogin.firebase.Child("Negocios").PostAsync(new Mnegocios { idusuario = cuenta.User.LocalId, foto = "https://img.example/luz.png" }).Wait();
+        });
+        var page = Assert.IsType<ListaPelicula>(app.CurrentPage);
+        var vm = (VMcategoria)page.BindingContext;
+        await app.WaitUntil(() => vm.Listamovie.Count == 3 && vm.ListaaccionMostrada.Count == 21 && vm.Movies.Count == 6
+            && vm.PeliTmdbok.Count == 6 && vm.PopularSeries.Count == 2 && vm.SeriesPopular.Count == 3);
+        Assert.Equal("Marea Alta", vm.PopularSeries[0].title);
+        Assert.Contains("https://img.example/luz.png", app.Screen);
+        Assert.DoesNotContain("¡sesion expirada!", app.Output);
+
+        // Without a platform view the carousel ignores ScrollTo, so the slider's position is read where the timer keeps it.
+        var index = typeof(ListaPelicula).GetField("index", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        await app.WaitUntil(() => (int)index.GetValue(page) > 0, 12);
+
+        foreach (var (boton, pagina) in new[] { ("Buscar", typeof(BuscadorPeli)), ("Series", typeof(ListaSeries)),
+            ("Favoritos", typeof(FavoritoPage)), ("Perfil", typeof(MiPerfil)), ("Pedidos", typeof(RegistrarPedidos)) })
+        {
+            app.Do($"tap {app.Screen.Split('\n').Last(l => l.Contains($"Button \"{boton}\"")).Trim().Split(' ')[0]}");
+            Assert.IsType(pagina, app.CurrentPage);
+            await app.CurrentPage.Navigation.PopAsync();
+        }
+    }
+
+    [Fact]
+    public void B5_without_session_the_catalogue_says_expired()
+    {
+        using var app = Catalogue();
+        Assert.IsType<ListaPelicula>(app.CurrentPage);
+        Assert.Contains("[toast] ¡sesion expirada!", app.Output);
+    }
+
+    [Fact]
+    public async Task B6_category_page_pages_by_21_opens_the_film_and_respects_the_ads_gate()
+    {
+        using var app = Catalogue(app => CaccionC.firebase.Child("Accion").Child("acc-26").PutAsync(new Mpeliculas { Nombre = "Acción 26" }).Wait());
+        var start = app.Output.Length;
+        app.Tap("btnAccion");
+        Assert.Contains("[ad] load interstitial YOUR_ADMOB_INTERSTITIAL_UNIT_ID", app.Output[start..]);
+        var vm = (VMcategoria)Assert.IsType<CategoriaAccion>(app.CurrentPage).BindingContext;
+        await app.WaitUntil(() => vm.ListaaccionMostrada.Count == 21);
+        vm.LoadMoreCommand.Execute(null);
+        Assert.Equal(26, vm.ListaaccionMostrada.Count);
+        Assert.Equal("Acción 26", vm.ListaaccionMostrada[25].Nombre);
+
+        app.Do("pick 2 3");
+        Assert.Equal("Acción 04", ((VMdetalle)Assert.IsType<DetallePelicula>(app.CurrentPage).BindingContext).ParametrosRecibe.Nombre);
+        app.Do("back");
+        app.Do("back");
+
+        Preferences.Set("AdsDisabledUntil", DateTime.Now.AddDays(1));
+        start = app.Output.Length;
+        app.Tap("btnTerror");
+        Assert.IsType<CategoriaTerror>(app.CurrentPage);
+        Assert.DoesNotContain("[ad] load interstitial", app.Output[start..]);
+    }
+
+    [Fact]
+    public async Task B19_counts_action_films_and_premieres()
+    {
+        using var app = Catalogue();
+        Assert.Equal(25, await new CConexionConta().GetMoviesCountAsync());
+        Assert.Equal(2, await new CConexionConta().MoviesEstreno());
+    }
+}
