@@ -95,7 +95,10 @@ namespace DeviceHost
             var (source, template) = list is ItemsView items ? (items.ItemsSource, items.ItemTemplate) : (((ListView)list).ItemsSource, ((ListView)list).ItemTemplate);
             var index = 0;
             foreach (var item in source?.Cast<object>().ToList() ?? [])
-                text.Append($"      [{index++}] {ItemText(item, template, list)}\n");
+            {
+                var shown = list is CarouselView carousel && carousel.Position == index ? " (shown)" : "";
+                text.Append($"      [{index++}] {ItemText(item, template, list)}{shown}\n");
+            }
         }
 
         /// <summary>An item drawn through its template: the texts and image sources it shows.</summary>

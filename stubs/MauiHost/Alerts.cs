@@ -31,28 +31,14 @@ namespace MauiHost
             var field = alertManager.GetType().GetField("_subscription", Any);
             field.SetValue(alertManager, subscription);
 
-            // A page shows its alerts only once it counts as on screen; a new root page drops the
-            // subscription, so it is put back as the page arrives.
-            EnablePages(window);
-            window.DescendantAdded += (_, e) =>
-            {
-                field.SetValue(alertManager, subscription);
-                EnablePages(e.Element);
-            };
+            // A new root page drops the subscription, so it is put back as the page arrives.
+            window.DescendantAdded += (_, _) => field.SetValue(alertManager, subscription);
         }
 
         static Task<bool> Answer(Page page, AlertArguments alert)
         {
             Console.WriteLine($"[alert] {alert.Title}: {alert.Message}");
             return Task.FromResult(alert.Accept != null && (!Answers.TryDequeue(out var accept) || accept));
-        }
-
-        static void EnablePages(Element element)
-        {
-            if (element is Page page)
-                page.IsPlatformEnabled = true;
-            foreach (var child in ((IElementController)element).LogicalChildren)
-                EnablePages(child);
         }
     }
 }

@@ -1,10 +1,12 @@
 // Stands in for the device services MAUI's Android build brings and its net10.0 build lacks: the main
 // thread (HostDispatcher), preferences kept in $DEVICE_DATA/preferences.json, a launcher that prints
-// "[launcher] <uri>" and a silent screen reader.
+// "[launcher] <uri>", a silent screen reader and Android's named font sizes.
 using System.Reflection;
 using System.Text.Json;
 using Microsoft.Maui.Accessibility;
 using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Internals;
 using Microsoft.Maui.Dispatching;
 using Microsoft.Maui.Storage;
 
@@ -25,6 +27,7 @@ namespace MauiHost
             SetDefault(typeof(Preferences), new FilePreferences());
             SetDefault(typeof(Launcher), new PrintingLauncher());
             SetDefault(typeof(SemanticScreenReader), new SilentScreenReader());
+            DependencyService.Register<IFontNamedSizeService, FontNamedSizes>();
         }
 
         static void SetDefault(Type essentials, object implementation) =>
@@ -90,6 +93,22 @@ namespace MauiHost
             }
 
             public Task<bool> TryOpenAsync(Uri uri) => OpenAsync(uri);
+        }
+
+        /// <summary>Android's sizes for FontSize="Small", "Large"...</summary>
+        sealed class FontNamedSizes : IFontNamedSizeService
+        {
+            public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+            {
+                NamedSize.Micro => 10,
+                NamedSize.Caption => 12,
+                NamedSize.Body or NamedSize.Subtitle => 16,
+                NamedSize.Medium => 17,
+                NamedSize.Large => 22,
+                NamedSize.Title => 24,
+                NamedSize.Header => 96,
+                _ => 14,
+            };
         }
 
         /// <summary>The device runs no screen reader, so announcements go nowhere.</summary>
