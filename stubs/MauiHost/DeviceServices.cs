@@ -1,6 +1,6 @@
 // Stands in for the device services MAUI's Android build brings and its net10.0 build lacks: the main
 // thread (HostDispatcher), preferences kept in $DEVICE_DATA/preferences.json, a launcher that prints
-// "[launcher] <uri>", a silent screen reader and Android's named font sizes.
+// "[launcher] <uri>", a share sheet that prints "[share] <text>", a silent screen reader and Android's named font sizes.
 using System.Reflection;
 using System.Text.Json;
 using Microsoft.Maui.Accessibility;
@@ -26,6 +26,7 @@ namespace MauiHost
                 .Invoke(null, [() => HostDispatcher.IsMainThread, (Action<Action>)(a => HostDispatcher.Instance.Dispatch(a))]);
             SetDefault(typeof(Preferences), new FilePreferences());
             SetDefault(typeof(Launcher), new PrintingLauncher());
+            SetDefault(typeof(Share), new PrintingShare());
             SetDefault(typeof(SemanticScreenReader), new SilentScreenReader());
             DependencyService.Register<IFontNamedSizeService, FontNamedSizes>();
         }
@@ -93,6 +94,20 @@ namespace MauiHost
             }
 
             public Task<bool> TryOpenAsync(Uri uri) => OpenAsync(uri);
+        }
+
+        sealed class PrintingShare : IShare
+        {
+            public Task RequestAsync(ShareTextRequest request)
+            {
+                Console.WriteLine($"[share] {request.Text ?? request.Uri}");
+                return Task.CompletedTask;
+            }
+
+            public Task RequestAsync(ShareFileRequest request) => RequestAsync(new ShareTextRequest(request.File.FullPath));
+
+            public Task RequestAsync(ShareMultipleFilesRequest request) =>
+                RequestAsync(new ShareTextRequest(string.Join(" ", request.Files.Select(f => f.FullPath))));
         }
 
         /// <summary>Android's sizes for FontSize="Small", "Large"...</summary>

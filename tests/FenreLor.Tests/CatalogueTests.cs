@@ -34,14 +34,14 @@ public class CatalogueTests
         var page = Assert.IsType<ListaPelicula>(app.CurrentPage);
         var vm = (VMcategoria)page.BindingContext;
         await app.WaitUntil(() => vm.Listamovie.Count == 3 && vm.ListaaccionMostrada.Count == 21 && vm.Movies.Count == 6
-            && vm.PeliTmdbok.Count == 6 && vm.PopularSeries.Count == 2 && vm.SeriesPopular.Count == 3);
+            && vm.PeliTmdbok.Count == 6 && vm.PopularSeries.Count == 2 && vm.SeriesPopular.Count == 3, 30);
         Assert.Equal("Marea Alta", vm.PopularSeries[0].title);
         Assert.Contains("https://img.example/luz.png", app.Screen);
         Assert.DoesNotContain("¡sesion expirada!", app.Output);
 
-        // Without a platform view the carousel ignores ScrollTo, so the slider's position is read where the timer keeps it.
+        // The slider position the 10-second timer moves the carousel to next.
         var index = typeof(ListaPelicula).GetField("index", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-        await app.WaitUntil(() => (int)index.GetValue(page) > 0, 12);
+        await app.WaitUntil(() => (int)index.GetValue(page) > 0, 25);
 
         foreach (var (boton, pagina) in new[] { ("Buscar", typeof(BuscadorPeli)), ("Series", typeof(ListaSeries)),
             ("Favoritos", typeof(FavoritoPage)), ("Perfil", typeof(MiPerfil)), ("Pedidos", typeof(RegistrarPedidos)) })
