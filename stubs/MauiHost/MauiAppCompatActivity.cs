@@ -25,8 +25,11 @@ namespace Microsoft.Maui
             // A page shows its alerts only once it counts as on screen.
             if (element is Page page)
                 page.IsPlatformEnabled = true;
-            // The carousel's platform view scrolls, which moves its position.
+            // The carousel's platform view scrolls, which moves its position; ScrollTo is dropped while
+            // the carousel has no handler.
             if (element is CarouselView carousel)
+            {
+                carousel.Handler ??= new CarouselPlatformView();
                 carousel.ScrollToRequested += (_, e) =>
                 {
                     var items = carousel.ItemsSource.Cast<object>().ToList();
@@ -34,6 +37,25 @@ namespace Microsoft.Maui
                     if (index >= 0 && index < items.Count)
                         carousel.Position = index;
                 };
+            }
+        }
+
+        /// <summary>Stands in for the carousel's platform view: it only lets ScrollTo through.</summary>
+        sealed class CarouselPlatformView : IViewHandler
+        {
+            public IView VirtualView { get; private set; }
+            IElement IElementHandler.VirtualView => VirtualView;
+            public object PlatformView => null;
+            public object ContainerView => null;
+            public bool HasContainer { get; set; }
+            public IMauiContext MauiContext => null;
+            public void SetMauiContext(IMauiContext mauiContext) { }
+            public void SetVirtualView(IElement view) => VirtualView = (IView)view;
+            public void UpdateValue(string property) { }
+            public void Invoke(string command, object args = null) { }
+            public void DisconnectHandler() { }
+            public Graphics.Size GetDesiredSize(double widthConstraint, double heightConstraint) => Graphics.Size.Zero;
+            public void PlatformArrange(Graphics.Rect frame) { }
         }
     }
 }

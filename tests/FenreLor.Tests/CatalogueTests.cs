@@ -39,9 +39,9 @@ public class CatalogueTests
         Assert.Contains("https://img.example/luz.png", app.Screen);
         Assert.DoesNotContain("¡sesion expirada!", app.Output);
 
-        // The slider position the 10-second timer moves the carousel to next.
-        var index = typeof(ListaPelicula).GetField("index", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-        await app.WaitUntil(() => (int)index.GetValue(page) > 0, 25);
+        // The 10-second timer scrolls to the slide it counted on its previous tick: the second tick shows slide 1.
+        var carousel = page.FindByName<CarouselView>("Carousel");
+        await app.WaitUntil(() => carousel.Position == 1, 30);
 
         foreach (var (boton, pagina) in new[] { ("Buscar", typeof(BuscadorPeli)), ("Series", typeof(ListaSeries)),
             ("Favoritos", typeof(FavoritoPage)), ("Perfil", typeof(MiPerfil)), ("Pedidos", typeof(RegistrarPedidos)) })
