@@ -7,8 +7,6 @@ namespace FenreLor.Tests;
 
 public class AccountsTests
 {
-    static void Type(AppHarness app, string name, string text) => app.Do($"type {app.Number(name)} {text}");
-
     static string Since(AppHarness app, int start) => app.Output[start..];
 
     [Fact]
@@ -17,7 +15,7 @@ public class AccountsTests
         using var app = AppHarness.Start();
         app.Tap("iniciarsesion");
         app.Tap("btniniciar");
-        Type(app, "txtlogin", "ana@prueba.example");
+        app.Type("txtlogin", "ana@prueba.example");
         app.Tap("btniniciar");
         app.Tap("btncrearcuenta");
         Assert.IsType<CrearCuenta>(app.CurrentPage);
@@ -25,9 +23,9 @@ public class AccountsTests
         Assert.Contains("[alert] Alerta: Ingrese su correo", app.Output);
         Assert.Contains("[alert] Alerta: Ingrese su contraseña", app.Output);
         Assert.Contains("[alert] Alerta: Ingrese su nombre", app.Output);
-        Type(app, "txtnombre", "Ana Prueba");
-        Type(app, "txtcorreo", "ana@prueba.example");
-        Type(app, "txtcontraseña", "123456");
+        app.Type("txtnombre", "Ana Prueba");
+        app.Type("txtcorreo", "ana@prueba.example");
+        app.Type("txtcontraseña", "123456");
         app.Tap("btncrear");
         Assert.IsType<ListaPelicula>(app.CurrentPage);
 
@@ -35,19 +33,19 @@ public class AccountsTests
         File.Delete(Path.Combine(app.DeviceData, "preferences.json"));
         app.Restart();
         app.Tap("registrarse");
-        Type(app, "txtnombre", "Otra");
-        Type(app, "txtcorreo", "ana@prueba.example");
-        Type(app, "txtcontraseña", "654321");
+        app.Type("txtnombre", "Otra");
+        app.Type("txtcorreo", "ana@prueba.example");
+        app.Type("txtcontraseña", "654321");
         app.Tap("btncrear");
         Assert.Contains("[alert] Alerta: El correo ya tiene una cuenta", app.Output);
         app.Do("back");
         app.Tap("iniciarsesion");
-        Type(app, "txtlogin", "ana@prueba.example");
-        Type(app, "txtcontraseña", "654321");
+        app.Type("txtlogin", "ana@prueba.example");
+        app.Type("txtcontraseña", "654321");
         var start = app.Output.Length;
         app.Tap("btniniciar");
         Assert.Contains("[alert] Alerta: Correo o contraseña invalidos", Since(app, start));
-        Type(app, "txtcontraseña", "123456");
+        app.Type("txtcontraseña", "123456");
         app.Tap("btniniciar");
         Assert.IsType<ListaPelicula>(app.CurrentPage);
         Assert.DoesNotContain("¡sesion expirada!", app.Output);

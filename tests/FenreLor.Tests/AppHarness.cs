@@ -2,8 +2,10 @@
 // with the TMDb stand-in serving 002_FenreLor/data/tmdb/catalogue.json, and records what the device prints.
 using System.Runtime.CompilerServices;
 using DeviceHost;
+using Firebase.Auth;
 using MauiHost;
 using Microsoft.Maui.Controls.Internals;
+using Newtonsoft.Json;
 
 namespace FenreLor.Tests;
 
@@ -47,6 +49,21 @@ public sealed class AppHarness : IDisposable
         return harness;
     }
 
+    /// <summary>Starts on the catalogue: the welcome page counts as seen, then <paramref name="prepare"/> runs.</summary>
+    public static AppHarness StartCatalogue(Action<AppHarness> prepare = null) => Start(app =>
+    {
+        Preferences.Set("HasSeenWelcomePage", true);
+        prepare?.Invoke(app);
+    });
+
+    /// <summary>Creates an account in the sign-in stand-in and saves its session where the app restores it.</summary>
+    public static FirebaseAuthLink SignUp(string email)
+    {
+        var cuenta = new FirebaseAuthProvider(new FirebaseConfig("k")).CreateUserWithEmailAndPasswordAsync(email, "secreta").Result;
+        Preferences.Set("MyFirebaseRefreshToken", JsonConvert.SerializeObject(cuenta));
+        return cuenta;
+    }
+
     /// <summary>A new launch with the same data folders; Output starts again empty.</summary>
     public void Restart() => Launch();
 
@@ -75,6 +92,24 @@ public sealed class AppHarness : IDisposable
 
     /// <summary>Taps the view with this x:Name on the current page, or else the one shown with this exact text.</summary>
     public void Tap(string nameOrText) => Do("tap " + Number(nameOrText));
+
+    /// <summary>Types <paramref name="text"/> into the view with this x:Name, or else the one shown with this exact text.</summary>
+    public void Type(string nameOrText, string text) => Do($"type {Number(nameOrText)} {text}");
+
+    /// <summary>The device's number of the first (or last) view whose line contains <paramref name="text"/>; for a
+    /// list item, its list's number.</summary>
+    public int NumberOn(string text, bool last = false)
+    {
+        int view = 0, found = 0;
+        foreach (var line in Screen.Split('\n'))
+        {
+            if (!line.StartsWith("      ") && int.TryParse(line.Trim().Split(' ')[0], out var n))
+                view = n;
+            if (line.Contains(text) && (last || found == 0))
+                found = view;
+        }
+        return found > 0 ? found : throw new InvalidOperationException($"\"{text}\" is not on the screen:\n{Screen}");
+    }
 
     /// <summary>The device's number for the view with this x:Name, or else the one shown with this exact text.</summary>
     public int Number(string nameOrText)

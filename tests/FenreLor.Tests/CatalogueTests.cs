@@ -1,5 +1,4 @@
 // Jobs B5 (catalogue home), B6 (category pages, load-more, ads gate) and B19 (counts).
-using Firebase.Auth;
 using Firebase.Database.Query;
 using FenreLor.Conexion;
 using FenreLor.Modelo;
@@ -8,26 +7,18 @@ using FenreLor.Vistas;
 using FenreLor.Vistas.Categoria;
 using FenreLor.Vistas.ListaSeries;
 using FenreLor.Vistas.Login;
-using Newtonsoft.Json;
 using Xunit;
 
 namespace FenreLor.Tests;
 
 public class CatalogueTests
 {
-    static AppHarness Catalogue(Action<AppHarness> prepare = null) => AppHarness.Start(app =>
-    {
-        Preferences.Set("HasSeenWelcomePage", true);
-        prepare?.Invoke(app);
-    });
-
     [Fact]
     public async Task B5_home_shows_rows_user_photo_advancing_slider_and_bottom_bar()
     {
-        using var app = Catalogue(app =>
+        using var app = AppHarness.StartCatalogue(app =>
         {
-            var cuenta = new FirebaseAuthProvider(new FirebaseConfig("k")).CreateUserWithEmailAndPasswordAsync("luz@prueba.example", "secreta").Result;
-            Preferences.Set("MyFirebaseRefreshToken", JsonConvert.SerializeObject(cuenta));
+            var cuenta = AppHarness.SignUp("luz@prueba.example");
             CLogin.firebase.Child("Negocios").PostAsync(new Mnegocios { idusuario = "otro", foto = "https://img.example/otro.png" }).Wait();
             CLogin.firebase.Child("Negocios").PostAsync(new Mnegocios { idusuario = cuenta.User.LocalId, foto = "https://img.example/luz.png" }).Wait();
         });
@@ -46,7 +37,7 @@ public class CatalogueTests
         foreach (var (boton, pagina) in new[] { ("Buscar", typeof(BuscadorPeli)), ("Series", typeof(ListaSeries)),
             ("Favoritos", typeof(FavoritoPage)), ("Perfil", typeof(MiPerfil)), ("Pedidos", typeof(RegistrarPedidos)) })
         {
-            app.Do($"tap {app.Screen.Split('\n').Last(l => l.Contains($"Button \"{boton}\"")).Trim().Split(' ')[0]}");
+            app.Do($"tap {app.NumberOn($"Button \"{boton}\"", last: true)}");
             Assert.IsType(pagina, app.CurrentPage);
             await app.CurrentPage.Navigation.PopAsync();
         }
@@ -55,7 +46,7 @@ public class CatalogueTests
     [Fact]
     public void B5_without_session_the_catalogue_says_expired()
     {
-        using var app = Catalogue();
+        using var app = AppHarness.StartCatalogue();
         Assert.IsType<ListaPelicula>(app.CurrentPage);
         Assert.Contains("[toast] ¡sesion expirada!", app.Output);
     }
@@ -63,7 +54,7 @@ public class CatalogueTests
     [Fact]
     public async Task B6_category_page_pages_by_21_opens_the_film_and_respects_the_ads_gate()
     {
-        using var app = Catalogue(app => CaccionC.firebase.Child("Accion").Child("acc-26").PutAsync(new Mpeliculas { Nombre = "Acción 26" }).Wait());
+        using var app = AppHarness.StartCatalogue(app => CaccionC.firebase.Child("Accion").Child("acc-26").PutAsync(new Mpeliculas { Nombre = "Acción 26" }).Wait());
         var start = app.Output.Length;
         app.Tap("btnAccion");
         Assert.Contains("[ad] load interstitial YOUR_ADMOB_INTERSTITIAL_UNIT_ID", app.Output[start..]);
@@ -88,7 +79,7 @@ public class CatalogueTests
     [Fact]
     public async Task B19_counts_action_films_and_premieres()
     {
-        using var app = Catalogue();
+        using var app = AppHarness.StartCatalogue();
         Assert.Equal(25, await new CConexionConta().GetMoviesCountAsync());
         Assert.Equal(2, await new CConexionConta().MoviesEstreno());
     }

@@ -1,39 +1,18 @@
 // Jobs B7 (film detail), B8 (video player), B13 (favourites) and B14 (TMDb title detail).
-using Firebase.Auth;
 using FenreLor.Repro;
 using FenreLor.Vistas;
-using Newtonsoft.Json;
 using Xunit;
 
 namespace FenreLor.Tests;
 
 public class FilmDetailTests
 {
-    static AppHarness Catalogo() => AppHarness.Start(app =>
-    {
-        Preferences.Set("HasSeenWelcomePage", true);
-        var cuenta = new FirebaseAuthProvider(new FirebaseConfig("k")).CreateUserWithEmailAndPasswordAsync("h8@prueba.example", "secreta").Result;
-        Preferences.Set("MyFirebaseRefreshToken", JsonConvert.SerializeObject(cuenta));
-    });
-
-    /// <summary>The device's number of the first view whose line contains <paramref name="texto"/>, or of the list showing it.</summary>
-    static int Numero(AppHarness app, string texto)
-    {
-        var vista = 0;
-        foreach (var linea in app.Screen.Split('\n'))
-        {
-            if (!linea.StartsWith("      ") && int.TryParse(linea.Trim().Split(' ')[0], out var n))
-                vista = n;
-            if (linea.Contains(texto))
-                return vista;
-        }
-        throw new InvalidOperationException($"\"{texto}\" is not on the screen:\n{app.Screen}");
-    }
+    static AppHarness Catalogo() => AppHarness.StartCatalogue(_ => AppHarness.SignUp("h8@prueba.example"));
 
     static async Task Abrir(AppHarness app, string titulo)
     {
         await app.WaitUntil(() => app.Screen.Contains(titulo));
-        app.Do($"pick {Numero(app, titulo)} 0");
+        app.Do($"pick {app.NumberOn(titulo)} 0");
     }
 
     [Fact]
@@ -43,7 +22,7 @@ public class FilmDetailTests
         await Abrir(app, "Acción 01");
         Assert.IsType<DetallePelicula>(app.CurrentPage);
         await app.WaitUntil(() => app.Screen.Contains("normalc.png"));
-        app.Do($"tap {Numero(app, "normalc.png")}");
+        app.Do($"tap {app.NumberOn("normalc.png")}");
         await app.WaitUntil(() => app.Screen.Contains("activoc.png"));
 
         app.Do("back");
@@ -52,7 +31,7 @@ public class FilmDetailTests
         await Abrir(app, "Acción 01");
         Assert.IsType<DetallePelicula>(app.CurrentPage);
         await app.WaitUntil(() => app.Screen.Contains("activoc.png"));
-        app.Do($"tap {Numero(app, "activoc.png")}");
+        app.Do($"tap {app.NumberOn("activoc.png")}");
         await app.WaitUntil(() => app.Screen.Contains("normalc.png"));
 
         app.Do("back");
@@ -98,7 +77,7 @@ public class FilmDetailTests
         app.Tap("Ver menos");
         Assert.Contains("Button \"Ver más\"", app.Screen);
 
-        app.Do($"pick {Numero(app, "Los Herederos del Sol")} 1");
+        app.Do($"pick {app.NumberOn("Los Herederos del Sol")} 1");
         Assert.Contains("Label \"Los Herederos del Sol\"", app.Screen);
         Assert.Equal(3, app.CurrentPage.Navigation.NavigationStack.Count);
     }

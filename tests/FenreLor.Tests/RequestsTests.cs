@@ -8,11 +8,6 @@ namespace FenreLor.Tests;
 
 public class RequestsTests
 {
-    static AppHarness Catalogo(Action<AppHarness> prepare = null) =>
-        AppHarness.Start(app => { Preferences.Set("HasSeenWelcomePage", true); prepare?.Invoke(app); });
-
-    static void Type(AppHarness app, int number, string text) => app.Do($"type {number} {text}");
-
     static void Fila(AppHarness app, string texto)
     {
         app.Tap("Perfil");
@@ -22,17 +17,15 @@ public class RequestsTests
     [Fact]
     public void Dos_pedidos_quedan_en_Pedidos()
     {
-        using var app = Catalogo();
+        using var app = AppHarness.StartCatalogue();
         Fila(app, "Pide tu película");
         Assert.IsType<RegistrarPedidos>(app.CurrentPage);
-        var nombre = app.Number("Ingrese el nombre");
-        var poster = app.Number("Pegar link de TMDB");
         app.Tap("Agregar");
         Assert.Contains("[alert] Alerta: Ingrese el nombre", app.Output);
         foreach (var pedido in new[] { "Pedido Uno", "Pedido Dos" })
         {
-            Type(app, nombre, pedido);
-            Type(app, poster, "https://image.example/" + pedido[^3..] + ".jpg");
+            app.Type("Ingrese el nombre", pedido);
+            app.Type("Pegar link de TMDB", "https://image.example/" + pedido[^3..] + ".jpg");
             app.Tap("Agregar");
         }
         var datos = JObject.Parse(File.ReadAllText(Path.Combine(app.FirebaseData, "newmovies-db.example.json")));
@@ -43,7 +36,7 @@ public class RequestsTests
     [Fact]
     public async Task Codigo_de_activacion_apaga_los_anuncios_una_vez()
     {
-        using var app = Catalogo(_ => CLogin.firebase.Child("CodigosActivacion").Child("H4-PRUEBA").Child("Usado").PutAsync(false).Wait());
+        using var app = AppHarness.StartCatalogue(_ => CLogin.firebase.Child("CodigosActivacion").Child("H4-PRUEBA").Child("Usado").PutAsync(false).Wait());
         var start = app.Output.Length;
         app.Tap("btnAccion");
         Assert.Contains("[ad] load interstitial", app.Output[start..]);
@@ -51,10 +44,9 @@ public class RequestsTests
 
         Fila(app, "Activar Codigo");
         Assert.IsType<ActivationPage>(app.CurrentPage);
-        var codigo = app.Number("ActivationCodeEntry");
         foreach (var (texto, alerta) in new[] { ("", "Error"), ("NO-EXISTE", "Error"), ("H4-PRUEBA", "Éxito"), ("H4-PRUEBA", "Error") })
         {
-            Type(app, codigo, texto);
+            app.Type("ActivationCodeEntry", texto);
             start = app.Output.Length;
             app.Tap("activar");
             await app.WaitUntil(() => app.Output[start..].Contains($"[alert] {alerta}: "));

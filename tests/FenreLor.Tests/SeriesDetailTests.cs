@@ -27,10 +27,6 @@ public class SeriesDetailTests
         return (app, (DetalleSeries)app.CurrentPage);
     }
 
-    /// <summary>The device's number of the first view whose line contains <paramref name="texto"/>.</summary>
-    static int Num(AppHarness app, string texto) =>
-        int.Parse(app.Screen.Split('\n').First(l => l.Contains(texto) && !l.StartsWith("      ")).Trim().Split(' ')[0]);
-
     [Fact]
     public async Task B10_temporadas_capitulo_favorito_color_del_poster_y_volver()
     {
@@ -45,16 +41,16 @@ public class SeriesDetailTests
             Assert.Contains("| Vidrio roto |", pantalla);
             await app.WaitUntil(() => pagina.ParametrosRecibe.ColorCode == "20232"); // poster-rojo.png centre pixel: R 202, G 32
 
-            app.Do($"pick {Num(app, "Picker")} 1");
+            app.Do($"pick {app.NumberOn("Picker")} 1");
             Assert.Contains("| Prisma |", app.Screen);
             Assert.DoesNotContain("Reflejos", app.Screen);
-            app.Do($"pick {Num(app, "CollectionView")} 1");
+            app.Do($"pick {app.NumberOn("CollectionView")} 1");
             Assert.Contains("Label \"Transparencia\"", app.Screen);
 
             var favoritos = Path.Combine(app.FirebaseData, "favorites-db.example.json");
-            app.Do($"tap {Num(app, "normalc.png")}");
+            app.Do($"tap {app.NumberOn("normalc.png")}");
             await app.WaitUntil(() => File.ReadAllText(favoritos).Contains("\"h5-cristal\""));
-            app.Do($"tap {Num(app, "activoc.png")}");
+            app.Do($"tap {app.NumberOn("activoc.png")}");
             await app.WaitUntil(() => !File.ReadAllText(favoritos).Contains("\"h5-cristal\""));
             Assert.Contains("normalc.png", app.Screen);
 
@@ -67,10 +63,10 @@ public class SeriesDetailTests
     public async Task Los_manejadores_unidos_hacen_lo_de_ambas_piezas()
     {
         FirebaseAuthLink cuenta = null;
-        var (app, pagina) = await AbrirSerie(async () =>
+        var (app, pagina) = await AbrirSerie(() =>
         {
-            cuenta = await new FirebaseAuthProvider(new FirebaseConfig("k")).CreateUserWithEmailAndPasswordAsync("h5@prueba.example", "123456");
-            Preferences.Set("MyFirebaseRefreshToken", JsonConvert.SerializeObject(cuenta));
+            cuenta = AppHarness.SignUp("h5@prueba.example");
+            return Task.CompletedTask;
         });
         using (app)
         {
@@ -78,21 +74,21 @@ public class SeriesDetailTests
             await app.WaitUntil(() => JsonConvert.DeserializeObject<FirebaseAuth>(Preferences.Get("MyFirebaseRefreshToken", "")).FirebaseToken != cuenta.FirebaseToken);
 
             // "Temporada 2": the panel switches and season "h5-cristal-2" is read once, with its download address.
-            app.Do($"pick {Num(app, "Picker")} 1");
+            app.Do($"pick {app.NumberOn("Picker")} 1");
             Assert.Equal(2, pagina.ParametrosRecibe.SeasonTMDID);
             Assert.Equal("Temporada 2", Preferences.Get("textSe", ""));
             app.Tap("Descargar");
-            app.Do($"tap {Num(app, "descargar-morado.png")}");
+            app.Do($"tap {app.NumberOn("descargar-morado.png")}");
             Assert.Contains("[launcher] https://videos.example/ciudad-de-cristal-t2.mp4", app.Output);
 
             // "Temporada 1" only switches the panel back.
-            app.Do($"pick {Num(app, "Picker")} 0");
+            app.Do($"pick {app.NumberOn("Picker")} 0");
             Assert.Contains("| Reflejos |", app.Screen);
             Assert.DoesNotContain("Prisma", app.Screen);
             Assert.Equal(2, pagina.ParametrosRecibe.SeasonTMDID);
 
             // An episode: its title is shown and its fields are kept for the player.
-            app.Do($"pick {Num(app, "CollectionView")} 0");
+            app.Do($"pick {app.NumberOn("CollectionView")} 0");
             Assert.Contains("Label \"Reflejos\"", app.Screen);
             Assert.Equal(["Reflejos", "Primer día en la redacción.", "1", "HD"], pagina.EpisodeTitle.Where((_, i) => i != 1));
             Assert.True(MainPage.PubliToast);

@@ -8,10 +8,6 @@ namespace FenreLor.Tests;
 /// <summary>B9 series list, B11 film search, B12 series search, on the sample data (ids h6-*).</summary>
 public class SeriesSearchTests
 {
-    /// <summary>Device number of the last view line containing <paramref name="text"/>.</summary>
-    static int N(AppHarness app, string text) =>
-        int.Parse(app.Screen.Split('\n').Last(l => l.Contains(text) && !l.StartsWith("      ")).Trim().Split(' ')[0]);
-
     static string[] Nombres(AppHarness app) =>
         ((ListView)app.CurrentPage.FindByName(app.CurrentPage is BuscadorPeli ? "ListViewName" : "ListViewName2"))
             .ItemsSource.Cast<Mpeliculas>().Select(m => m.Nombre).ToArray();
@@ -22,16 +18,16 @@ public class SeriesSearchTests
     {
         var todos = Nombres(app);
         Assert.Single(todos, enDosNodos);
-        app.Do($"type {N(app, "SearchBar")} {dosCasos}");
+        app.Do($"type {app.NumberOn("SearchBar", last: true)} {dosCasos}");
         Assert.Equal(esperados, Nombres(app));
-        app.Do($"type {N(app, "SearchBar")} {enDosNodos.ToUpper()}");
+        app.Do($"type {app.NumberOn("SearchBar", last: true)} {enDosNodos.ToUpper()}");
         Assert.Equal([enDosNodos], Nombres(app));
-        app.Do($"type {N(app, "SearchBar")}");
+        app.Do($"type {app.NumberOn("SearchBar", last: true)}");
         Assert.Equal(todos, Nombres(app));
-        app.Do($"type {N(app, "SearchBar")} {enDosNodos}");
+        app.Do($"type {app.NumberOn("SearchBar", last: true)} {enDosNodos}");
         for (var vez = 0; vez < 2; vez++)
         {
-            app.Do($"pick {N(app, "ListView")} 0");
+            app.Do($"pick {app.NumberOn("ListView", last: true)} 0");
             Assert.IsType<TDetalle>(app.CurrentPage);
             Assert.Contains($"Label \"{enDosNodos}\"", app.Screen);
             app.Do("back");
@@ -43,13 +39,13 @@ public class SeriesSearchTests
     {
         using var app = AppHarness.Start();
         app.Tap("saltar");
-        app.Do($"tap {N(app, "Button \"Series\"")}");
+        app.Do($"tap {app.NumberOn("Button \"Series\"", last: true)}");
         Assert.IsType<ListaSeries>(app.CurrentPage);
         foreach (var fila in new[] { "dark-slider.jpg | Dark", "Wednesday", "Narcos", "LUPIN", "MasterChef", "Stranger Things" })
             Assert.Contains(fila, app.Screen);
         for (var vez = 0; vez < 2; vez++)
         {
-            app.Do($"pick {N(app, "Label \"Crimen\"") + 1} 0");
+            app.Do($"pick {app.NumberOn("Label \"Crimen\"", last: true) + 1} 0");
             Assert.IsType<DetalleSeries>(app.CurrentPage);
             Assert.Contains("Label \"Lupin\"", app.Screen);
             app.Do("back");
@@ -73,8 +69,8 @@ public class SeriesSearchTests
     {
         using var app = AppHarness.Start();
         app.Tap("saltar");
-        app.Do($"tap {N(app, "Button \"Series\"")}");
-        app.Do($"tap {N(app, "buscar-2.png")}");
+        app.Do($"tap {app.NumberOn("Button \"Series\"", last: true)}");
+        app.Do($"tap {app.NumberOn("buscar-2.png", last: true)}");
         Assert.IsType<BuscadorSeries>(app.CurrentPage);
         Buscar<DetalleSeries>(app, "lupin", ["LUPIN", "Lupin"], "Dark");
         Assert.IsType<BuscadorSeries>(app.CurrentPage);
