@@ -10,7 +10,13 @@ namespace FenreLor.Servicios;
 /// </summary>
 public class ServicioFavoritos
 {
-    static ChildQuery Nodo(string id) => Cfavoritos.firebase.Child("Favoritos").Child(Mpeliculas.Idkey).Child(id);
+    static ChildQuery Usuario => Cfavoritos.firebase.Child("Favoritos").Child(Mpeliculas.Idkey);
+
+    static ChildQuery Nodo(string id) => Usuario.Child(id);
+
+    /// <summary>The user's favourites; each ID comes from its node key.</summary>
+    public async Task<List<Mpeliculas>> Favoritos() =>
+        (await Usuario.OnceAsync<Mpeliculas>()).Select(item => { item.Object.ID = item.Key; return item.Object; }).ToList();
 
     public async Task<bool> EsFavorito(string id) => await Nodo(id).OnceSingleAsync<Mpeliculas>() != null;
 

@@ -3,11 +3,10 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Controls.UserDialogs.Maui;
 using Firebase.Auth;
-using Firebase.Database.Query;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Newtonsoft.Json;
-using FenreLor.Conexion;
+using FenreLor.Servicios;
 using FenreLor.Modelo;
 using FenreLor.Vistas;
 
@@ -41,12 +40,11 @@ namespace FenreLor.VistaModelo
         }
 
         /// <summary>
-        /// Reads the signed-in user's node Favoritos/{Idkey}; the ID comes from the node key.
+        /// Reads the signed-in user's favourites.
         /// </summary>
         public async Task CargarFavoritos()
         {
-            var coleccion = await Cfavoritos.firebase.Child("Favoritos").Child(Mpeliculas.Idkey).OnceAsync<Mpeliculas>();
-            ListaFavorito = coleccion.Select(item => { item.Object.ID = item.Key; return item.Object; }).ToList();
+            ListaFavorito = await new ServicioFavoritos().Favoritos();
         }
 
         /// <summary>
