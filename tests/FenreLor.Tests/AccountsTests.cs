@@ -1,4 +1,5 @@
 // Jobs B3, B4, B15, B17: create an account, sign in, the profile and the donations page, driven through the pages.
+using FenreLor.VistaModelo;
 using FenreLor.Vistas;
 using FenreLor.Vistas.Login;
 using Xunit;
@@ -56,5 +57,34 @@ public class AccountsTests
         Assert.IsType<PagosDonar>(app.CurrentPage);
         app.Tap("Volver");
         Assert.IsType<MiPerfil>(app.CurrentPage);
+    }
+
+    [Fact]
+    public async Task B15_perfil_guarda_el_nombre_cierra_la_sesion_y_sale_de_la_app()
+    {
+        using var app = AppHarness.StartCatalogue(_ => new VMcrearCuenta().CrearCuenta("Eva", "eva@prueba.example", "123456").Wait());
+        app.Tap("Perfil");
+        await app.WaitUntil(() => app.Screen.Contains("Entry \"Eva\""));
+        app.Type("Eva", "");
+        app.Tap("Guardar");
+        Assert.Contains("[alert] Alerta: Ingrese su nombre", app.Output);
+        Assert.DoesNotContain("datos actualizados", app.Output);
+        app.Type("Nombres", "Eva Gil");
+        app.Tap("Guardar");
+        Assert.Contains("[toast] 📡 datos actualizados", app.Output);
+
+        app.Restart();
+        app.Tap("Perfil");
+        await app.WaitUntil(() => app.Screen.Contains("Entry \"Eva Gil\""));
+        app.Do($"tap {app.Number("Cerrar Sesión") + 1}");
+        Assert.IsType<PaginaLogin>(app.CurrentPage);
+        Assert.Single(app.CurrentPage.Navigation.NavigationStack);
+
+        app.Restart();
+        Assert.Contains("[toast] ¡sesion expirada!", app.Output);
+        app.Tap("Perfil");
+        app.Do($"tap {app.Number("Salir de la App") + 1}");
+        Assert.True(app.Activity.IsFinishing);
+        Assert.Contains("[activity] finished", app.Output);
     }
 }

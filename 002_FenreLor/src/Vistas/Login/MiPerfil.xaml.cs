@@ -3,6 +3,8 @@ using FenreLor.Servicios;
 using FenreLor.VistaModelo;
 using Firebase.Auth;
 using Firebase.Database;
+using Firebase.Database.Query;
+using FenreLor.Conexion;
 using CommunityToolkit.Maui.Alerts;
 using Microsoft.Maui.Controls.Shapes;
 using FenreLor.Modelo;
@@ -130,10 +132,21 @@ public partial class MiPerfil : ContentPage
 
     }
 
-    private void btnGuardar_Clicked(object sender, EventArgs e)
+    /// <summary>
+    /// Saves the edited name into the signed-in user's record (Usuarios/{user id}); an empty name is not saved.
+    /// </summary>
+    private async void btnGuardar_Clicked(object sender, EventArgs e)
     {
-        
-
+        if (string.IsNullOrEmpty(txtNombres.Text?.Trim()))
+        {
+            await DisplayAlert("Alerta", "Ingrese su nombre", "OK");
+            return;
+        }
+        if (Mpeliculas.Idkey == null) // sin sesión no hay registro que guardar
+            return;
+        await Toast.Make(toastGuardando).Show();
+        await CLogin.firebase.Child("Usuarios").Child(Mpeliculas.Idkey).Child("Nombres").PutAsync(txtNombres.Text.Trim());
+        await Toast.Make(toasDatosActualizados).Show();
     }
 
     private void txtNombres_TextChanged(object sender, TextChangedEventArgs e)
@@ -183,12 +196,18 @@ public partial class MiPerfil : ContentPage
 
     private void salirapp_Clicked(object sender, EventArgs e)
     {
-
+        Platform.CurrentActivity.FinishAndRemoveTask();
     }
 
+    /// <summary>
+    /// Forgets the saved session and leaves the sign-in page as the only page.
+    /// </summary>
     private void btnCerrarSesion_Clicked(object sender, EventArgs e)
     {
-
+        Preferences.Remove("MyFirebaseRefreshToken");
+        Preferences.Remove("Email");
+        Mpeliculas.Idkey = null;
+        Application.Current.MainPage = new NavigationPage(new PaginaLogin());
     }
 
 	// construccion de la pantalla

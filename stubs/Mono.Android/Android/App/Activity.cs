@@ -28,6 +28,15 @@ namespace Android.App
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
 
+        public bool IsFinishing { get; private set; }
+
+        /// <summary>Closes the activity and its task, as leaving the app does.</summary>
+        public void FinishAndRemoveTask()
+        {
+            IsFinishing = true;
+            Console.WriteLine("[activity] finished");
+        }
+
         public bool EnterPictureInPictureMode(PictureInPictureParams @params)
         {
             IsInPictureInPictureMode = true;
