@@ -90,9 +90,12 @@ namespace DeviceHost
             _ => null,
         };
 
+        static (IEnumerable Source, DataTemplate Template) ItemsOf(Element list) =>
+            list is ItemsView items ? (items.ItemsSource, items.ItemTemplate) : (((ListView)list).ItemsSource, ((ListView)list).ItemTemplate);
+
         static void Items(Element list, StringBuilder text)
         {
-            var (source, template) = list is ItemsView items ? (items.ItemsSource, items.ItemTemplate) : (((ListView)list).ItemsSource, ((ListView)list).ItemTemplate);
+            var (source, template) = ItemsOf(list);
             var index = 0;
             foreach (var item in source?.Cast<object>().ToList() ?? [])
             {
@@ -153,10 +156,11 @@ namespace DeviceHost
             Action action = (words[0], view) switch
             {
                 ("back", _) => Back,
-                ("tap", not null) => () => Tap(view),
+                ("tap", not null) when words.Length == 2 => () => Tap(view),
+                ("tap", ItemsView or ListView) when int.TryParse(words[2], out var index) && ItemTarget(view, index) is { } target => () => Tap(target),
                 ("type", InputView input) => () => Type(input, words.Length > 2 ? words[2] : ""),
                 ("pick", not null) when words.Length > 2 && int.TryParse(words[2], out var index) => () => Pick(view, index),
-                _ => () => Console.WriteLine($"[device] cannot '{command.Trim()}' (commands: tap N, type N text, pick N index, back, quit)"),
+                _ => () => Console.WriteLine($"[device] cannot '{command.Trim()}' (commands: tap N, tap N index, type N text, pick N index, back, quit)"),
             };
             HostDispatcher.Instance.Dispatch(action);
             Settle();
@@ -178,6 +182,23 @@ namespace DeviceHost
                 imageButton.SendClicked();
             foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>())
                 typeof(TapGestureRecognizer).GetMethod("SendTapped", Any).Invoke(tap, [view, null]);
+        }
+
+        /// <summary>Item <paramref name="index"/> of a list drawn as its own view, bound to the item: the first of its
+        /// views that takes a tap (button, image button or tap gesture); null when there is none.</summary>
+        static View ItemTarget(View list, int index)
+        {
+            var (source, template) = ItemsOf(list);
+            var item = source?.Cast<object>().ElementAtOrDefault(index);
+            if (item == null || template == null)
+                return null;
+            if (template is DataTemplateSelector selector)
+                template = selector.SelectTemplate(item, list);
+            var content = template.CreateContent();
+            var drawn = (View)(content is ViewCell cell ? cell.View : content);
+            drawn.BindingContext = item;
+            return ((IVisualTreeElement)drawn).GetVisualTreeDescendants().OfType<View>().FirstOrDefault(v =>
+                v is Button or ImageButton || v.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
         }
 
         static void Type(InputView input, string text)

@@ -1,6 +1,6 @@
 // Stands in for the Android device's screen and touch: `dotnet run --project stubs/Device [-- --sdk N]`.
 // Starts the app as Android does, prints the current page and reads one command a line:
-// tap N, type N text, pick N index, back, quit; the launcher ends when the app's activity finishes.
+// tap N, tap N index, type N text, pick N index, back, quit; the launcher ends when the app's activity finishes.
 using DeviceHost;
 
 var sdk = Array.IndexOf(args, "--sdk");

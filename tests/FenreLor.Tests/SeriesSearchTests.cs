@@ -35,7 +35,7 @@ public class SeriesSearchTests
     }
 
     [Fact]
-    public void B9_series_list_loads_every_row_and_a_picked_series_opens_its_detail()
+    public void B9_series_list_loads_every_row_and_a_picked_or_tapped_series_opens_its_detail()
     {
         using var app = AppHarness.Start();
         app.Tap("saltar");
@@ -51,6 +51,9 @@ public class SeriesSearchTests
             app.Do("back");
         }
         Assert.IsType<ListaSeries>(app.CurrentPage);
+        app.Do($"tap {app.NumberOn("CarouselView")} 0");
+        Assert.IsType<DetalleSeries>(app.CurrentPage);
+        Assert.Contains("Label \"Dark\"", app.Screen);
     }
 
     [Fact]
