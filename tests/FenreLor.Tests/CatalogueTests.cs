@@ -44,11 +44,24 @@ public class CatalogueTests
     }
 
     [Fact]
-    public void B5_without_session_the_catalogue_says_expired()
+    public async Task B5_without_session_the_catalogue_says_expired_and_favourites_stay_empty()
     {
-        using var app = AppHarness.StartCatalogue();
+        using var app = AppHarness.StartCatalogue(_ =>
+        {
+            Mpeliculas.Idkey = null; // a new process: nobody has signed in
+            Cfavoritos.firebase.Child("Favoritos").Child("otro").Child("acc-02").PutAsync(new Mpeliculas { Nombre = "Acción 02" }).Wait();
+        });
         Assert.IsType<ListaPelicula>(app.CurrentPage);
         Assert.Contains("[toast] ¡sesion expirada!", app.Output);
+
+        await app.WaitUntil(() => app.Screen.Contains("Acción 01"));
+        app.Do($"pick {app.NumberOn("Acción 01")} 0");
+        app.Do($"tap {app.NumberOn("normalc.png")}");
+        Assert.Contains("normalc.png", app.Screen);
+        app.Do("back");
+        app.Tap("Favoritos");
+        Assert.IsType<FavoritoPage>(app.CurrentPage);
+        Assert.DoesNotContain("Acción 0", app.Screen);
     }
 
     [Fact]
@@ -64,9 +77,12 @@ public class CatalogueTests
         Assert.Equal(26, vm.ListaaccionMostrada.Count);
         Assert.Equal("Acción 26", vm.ListaaccionMostrada[25].Nombre);
 
-        app.Do("pick 2 3");
-        Assert.Equal("Acción 04", ((VMdetalle)Assert.IsType<DetallePelicula>(app.CurrentPage).BindingContext).ParametrosRecibe.Nombre);
-        app.Do("back");
+        for (var vez = 0; vez < 2; vez++)
+        {
+            app.Do("pick 2 3");
+            Assert.Equal("Acción 04", ((VMdetalle)Assert.IsType<DetallePelicula>(app.CurrentPage).BindingContext).ParametrosRecibe.Nombre);
+            app.Do("back");
+        }
         app.Do("back");
 
         Preferences.Set("AdsDisabledUntil", DateTime.Now.AddDays(1));

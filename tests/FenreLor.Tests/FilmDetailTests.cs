@@ -1,4 +1,5 @@
 // Jobs B7 (film detail), B8 (video player), B13 (favourites) and B14 (TMDb title detail).
+using FenreLor.Modelo;
 using FenreLor.Repro;
 using FenreLor.Vistas;
 using Xunit;
@@ -29,6 +30,8 @@ public class FilmDetailTests
         app.Tap("Favoritos");
         Assert.IsType<FavoritoPage>(app.CurrentPage);
         await Abrir(app, "Acción 01");
+        app.Do("back");
+        await Abrir(app, "Acción 01");
         Assert.IsType<DetallePelicula>(app.CurrentPage);
         await app.WaitUntil(() => app.Screen.Contains("activoc.png"));
         app.Do($"tap {app.NumberOn("activoc.png")}");
@@ -43,6 +46,10 @@ public class FilmDetailTests
     public async Task B8_player_shows_position_picture_in_picture_and_full_screen()
     {
         using var app = Catalogo();
+        await app.WaitUntil(() => app.Screen.Contains("El Último Tren"));
+        app.Do($"tap {app.NumberOn("CarouselView")} 1");
+        Assert.Equal("El Último Tren", ((Mpeliculas)Assert.IsType<VideoPlay>(app.CurrentPage).BindingContext).Nombre);
+        app.Do("back");
         await Abrir(app, "Acción 01");
         app.Tap("Ver ahora");
         Assert.IsType<VideoPlay>(app.CurrentPage);
@@ -77,8 +84,12 @@ public class FilmDetailTests
         app.Tap("Ver menos");
         Assert.Contains("Button \"Ver más\"", app.Screen);
 
-        app.Do($"pick {app.NumberOn("Los Herederos del Sol")} 1");
-        Assert.Contains("Label \"Los Herederos del Sol\"", app.Screen);
-        Assert.Equal(3, app.CurrentPage.Navigation.NavigationStack.Count);
+        for (var vez = 0; vez < 2; vez++)
+        {
+            app.Do($"pick {app.NumberOn("Los Herederos del Sol")} 1");
+            Assert.Contains("Label \"Los Herederos del Sol\"", app.Screen);
+            Assert.Equal(3, app.CurrentPage.Navigation.NavigationStack.Count);
+            app.Do("back");
+        }
     }
 }

@@ -102,7 +102,7 @@ namespace FenreLor.VistaModelo
 
         public ICommand IrpeliculaTmdbCommand
         {
-            get { return new Command<MoviesTmdb>(async (p) => { await IrPeliculaTmdb(p); }); }
+            get { return new Command<MoviesTmdb>(async (p) => { await IrPeliculaTmdb(p); }, p => p != null); }
         }
 
     }

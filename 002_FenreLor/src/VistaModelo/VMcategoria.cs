@@ -862,9 +862,9 @@ namespace FenreLor.VistaModelo
         {
             get
             {
-                // The parameter comes from the binding's CommandParameter. A null or wrong-typed
-                // item reaches IrPeliculaTmdb unchecked.
-                return new Command<MoviesTmdb>(async p => { await IrPeliculaTmdb(p); });
+                // The parameter comes from the binding's CommandParameter. A cleared selection
+                // (null) opens nothing.
+                return new Command<MoviesTmdb>(async p => { await IrPeliculaTmdb(p); }, p => p != null);
             }
         }
 
@@ -929,7 +929,7 @@ namespace FenreLor.VistaModelo
             {
                 // Series and film taps differ only in the detail page they open. Both request an
                 // interstitial first.
-                return new Command<Mpeliculas>(async p => { await IrSerie(p); });
+                return new Command<Mpeliculas>(async p => { await IrSerie(p); }, p => p != null);
             }
         }
 
@@ -937,7 +937,7 @@ namespace FenreLor.VistaModelo
         {
             get
             {
-                return new Command<Mpeliculas>(async p => { await IrPelicula(p); });
+                return new Command<Mpeliculas>(async p => { await IrPelicula(p); }, p => p != null);
             }
         }
 

@@ -65,7 +65,7 @@ namespace FenreLor.VistaModelo
                 await servicio.EliminarFavorito(ParametrosRecibe.ID);
             else
                 await servicio.GuardarFavorito(ParametrosRecibe.ID, ParametrosRecibe.Nombre, ParametrosRecibe.Poster, ParametrosRecibe.Slider);
-            EsFavorita = !estaba;
+            EsFavorita = await servicio.EsFavorito(ParametrosRecibe.ID);
         });
 
         public ICommand verPeliculaCommand => new Command(async () => await Navigation.PushAsync(new FenreLor.Repro.VideoPlay(ParametrosRecibe)));

@@ -67,6 +67,6 @@ namespace FenreLor.VistaModelo
         /// The command parameter is the tapped movie, and it is passed unchanged to the detail
         /// page.
         /// </summary>
-        public ICommand IrpeliculaCommand => new Command<Mpeliculas>(async p => {await IrPelicula(p);});
+        public ICommand IrpeliculaCommand => new Command<Mpeliculas>(async p => {await IrPelicula(p);}, p => p != null);
     }
 }

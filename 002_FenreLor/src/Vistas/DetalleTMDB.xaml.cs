@@ -7,4 +7,9 @@ public partial class DetalleTMDB : ContentPage
 		InitializeComponent();
 		BindingContext = new VistaModelo.DetalleTmdb(Navigation, parametros);
 	}
+
+	/// <summary>
+	/// Clears the selection once the suggestion is open, so it opens again after coming back.
+	/// </summary>
+	void LimpiarSeleccion(object sender, SelectionChangedEventArgs e) => ((CollectionView)sender).SelectedItem = null;
 }

@@ -16,4 +16,9 @@ public partial class FavoritoPage : ContentPage
 		base.OnAppearing();
 		await ((VistaModelo.VMfavoritos)BindingContext).CargarFavoritos();
 	}
+
+	/// <summary>
+	/// Clears the selection once the title is open, so the same title opens again after coming back.
+	/// </summary>
+	void LimpiarSeleccion(object sender, SelectionChangedEventArgs e) => ((CollectionView)sender).SelectedItem = null;
 }

@@ -298,7 +298,7 @@ public partial class ListaPelicula : ContentPage
 
     /// <summary>
     /// Reads the poster of the previous and current selection into a local that is not used
-    /// afterwards.
+    /// afterwards, then clears the selection.
     /// </summary>
     private void accion_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
@@ -313,7 +313,13 @@ public partial class ListaPelicula : ContentPage
         {
             animal = currentSelection.Poster;
         }
+        LimpiarSeleccion(sender, e);
     }
+
+    /// <summary>
+    /// Clears a row's selection once its title is open, so the same title opens again after coming back.
+    /// </summary>
+    private void LimpiarSeleccion(object sender, SelectionChangedEventArgs e) => ((CollectionView)sender).SelectedItem = null;
 
     private async void btnSagas_Clicked(object sender, EventArgs e)
     {

@@ -19,6 +19,7 @@ public class CategoriaPagina : ContentPage
             coleccion.SetBinding(ItemsView.RemainingItemsThresholdReachedCommandProperty, cargarMas);
         coleccion.SetBinding(SelectableItemsView.SelectionChangedCommandProperty, abrir);
         coleccion.SetBinding(SelectableItemsView.SelectionChangedCommandParameterProperty, new Binding(nameof(SelectableItemsView.SelectedItem), source: coleccion));
+        coleccion.SelectionChanged += (_, _) => coleccion.SelectedItem = null; // the same title opens again after coming back
         coleccion.ItemTemplate = new DataTemplate(() =>
         {
             var poster = new Image { HeightRequest = 150 };
