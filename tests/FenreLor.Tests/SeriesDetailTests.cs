@@ -73,11 +73,16 @@ public class SeriesDetailTests
             // OnAppearing: the first piece refreshes the saved session, the second one samples the poster.
             await app.WaitUntil(() => JsonConvert.DeserializeObject<FirebaseAuth>(Preferences.Get("MyFirebaseRefreshToken", "")).FirebaseToken != cuenta.FirebaseToken);
 
-            // "Temporada 2": the panel switches and season "h5-cristal-2" is read once, with its download address.
+            // "Temporada 2" (after the page's own 2-second write of the overview): the panel switches and season
+            // "h5-cristal-2" is read once; the page shows its overview and download address.
+            await Task.Delay(2500);
             app.Do($"pick {app.NumberOn("Picker")} 1");
             Assert.Equal(2, pagina.ParametrosRecibe.SeasonTMDID);
             Assert.Equal("Temporada 2", Preferences.Get("textSe", ""));
+            Assert.Contains("Label \"El secreto sale a la luz.\"", app.Screen);
+            Assert.Contains("Label \"2022\"", app.Screen);
             app.Tap("Descargar");
+            Assert.Contains("Label \"https://videos.example/ciudad-de-cristal-t2.mp4\"", app.Screen);
             app.Do($"tap {app.NumberOn("descargar-morado.png")}");
             Assert.Contains("[launcher] https://videos.example/ciudad-de-cristal-t2.mp4", app.Output);
 

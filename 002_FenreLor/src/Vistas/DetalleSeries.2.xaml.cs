@@ -1273,9 +1273,8 @@ public partial class DetalleSeries : ContentPage
             }
             temporadacinco.VerticalOptions = LayoutOptions.CenterAndExpand;
         }
-       
-
-
+        // The name, year, overview and download labels read this page's ParametrosRecibe.
+        OnPropertyChanged(nameof(ParametrosRecibe));
     }
 
     /// <summary>Records the season being loaded under "textSe", so picking it again does not reload it.</summary>
@@ -1779,7 +1778,7 @@ public partial class DetalleSeries : ContentPage
             FontSize = 20,
             Margin = new Thickness(20, 2)
         };
-        Lbluno.SetBinding(Label.TextProperty, "ParametrosRecibe.Nombre");
+        Lbluno.SetBinding(Label.TextProperty, new Binding("ParametrosRecibe.Nombre", source: this));
         cabecera.Children.Add(Lbluno);
 
         var filaInfo = new StackLayout
@@ -1797,7 +1796,7 @@ public partial class DetalleSeries : ContentPage
             Margin = new Thickness(10, 0),
             FontSize = 13
         };
-        lblAño.SetBinding(Label.TextProperty, "ParametrosRecibe.Año");
+        lblAño.SetBinding(Label.TextProperty, new Binding("ParametrosRecibe.Año", source: this));
         filaInfo.Children.Add(lblAño);
 
         var lblTiempo = new Label
@@ -1840,7 +1839,7 @@ public partial class DetalleSeries : ContentPage
         btnQuality = new Button { Text = "Descargar", TextColor = Colors.White, FontFamily = "rim", FontSize = 13, BackgroundColor = Colors.OrangeRed, Margin = new Thickness(20, 10, 20, 0) };
         btnQuality.Clicked += OnQualityClicked;
         Download = new Label { TextColor = Colors.White, FontFamily = "rim", VerticalTextAlignment = TextAlignment.Center, IsVisible = false };
-        Download.SetBinding(Label.TextProperty, "ParametrosRecibe.Calidad");
+        Download.SetBinding(Label.TextProperty, new Binding("ParametrosRecibe.Descargar", source: this));
         btnDownload = new ImageButton { Source = "https://i.postimg.cc/y84d8rw3/descargar-morado.png", HeightRequest = 40, WidthRequest = 40, IsVisible = false };
         btnDownload.Clicked += OnDownloadClicked;
         cabecera.Children.Add(btnQuality);
@@ -1856,7 +1855,8 @@ public partial class DetalleSeries : ContentPage
             FontFamily = "rim",
             HorizontalTextAlignment = TextAlignment.Start
         };
-        descripcionLabel.SetBinding(Label.TextProperty, "ParametrosRecibe.Descripcion");
+        // Two-way, so SugerenciaAleatoria's write of the same text keeps the label following the picked season.
+        descripcionLabel.SetBinding(Label.TextProperty, new Binding("ParametrosRecibe.Descripcion", BindingMode.TwoWay, source: this));
         descripcionLabel.SetBinding(Label.MaxLinesProperty, "MaxLines");
         bloqueDescripcion.Children.Add(descripcionLabel);
 

@@ -11,10 +11,10 @@ public partial class DetalleSeries : ContentPage
 
 	public DetalleSeries(Modelo.Mpeliculas parametros)
 	{
+        ParametrosRecibe = new Models.Parametros { Id = parametros.ID, Nombre = parametros.Nombre, Descripcion = parametros.Descripcion, Año = parametros.Año, Poster = parametros.Poster, Slider = parametros.Slider, Tags = parametros.Calidad ?? "", Descargar = parametros.Videos, SeasonMovieDetail = parametros.ID };
 		InitializeComponent();
         BindingContext = new VistaModelo.VMdetalle(Navigation, parametros);
         Preferences.Set("textSe", "");
-        ParametrosRecibe = new Models.Parametros { Id = parametros.ID, Nombre = parametros.Nombre, Descripcion = parametros.Descripcion, Año = parametros.Año, Poster = parametros.Poster, Slider = parametros.Slider, Tags = parametros.Calidad ?? "", Descargar = parametros.Videos, SeasonMovieDetail = parametros.ID };
 
     }
 
