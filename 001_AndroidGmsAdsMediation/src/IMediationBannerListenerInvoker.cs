@@ -74,6 +74,14 @@ namespace Android.Gms.Ads.Mediation {
 			JNIEnv.DeleteLocalRef (local_ref);
 		}
 
+		protected override void Dispose (bool disposing)
+		{
+			if (this.class_ref != IntPtr.Zero)
+				JNIEnv.DeleteGlobalRef (this.class_ref);
+			this.class_ref = IntPtr.Zero;
+			base.Dispose (disposing);
+		}
+
 		/// <summary>
 		/// Cached on first request so the same marshalling delegate is reused for every call from
 		/// Java and is not collected while Java still holds it.

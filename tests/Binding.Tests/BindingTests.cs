@@ -39,6 +39,14 @@ public class BindingTests
 		JObject.GetObject<A> (Alloc ($"com/example/{kind}Adapter", $"{M}Mediation{kind}Adapter"), JniHandleOwnership.TransferLocalRef),
 		JObject.GetObject<AdError> (Alloc ("com/google/android/gms/ads/AdError"), JniHandleOwnership.TransferLocalRef));
 
+	/// <summary>An invoker holds two global references, its object's and its class's; Dispose frees both.</summary>
+	static void AssertDisposeFreesBothGlobalRefs (IJavaObject invoker)
+	{
+		int globals = JNIEnv.GlobalRefCount;
+		invoker.Dispose ();
+		Assert.Equal (globals - 2, JNIEnv.GlobalRefCount);
+	}
+
 	[Fact]
 	public void A1_BannerListenerInvokerReachesJavaAndFreesItsReferences ()
 	{
@@ -53,6 +61,7 @@ public class BindingTests
 			"onAdClosed(com.example.BannerAdapter)", "onAdLeftApplication(com.example.BannerAdapter)", "onAdFailedToLoad(com.example.BannerAdapter, 3)",
 			"onAdFailedToLoad(null, com.google.android.gms.ads.AdError)", "zzd(com.example.BannerAdapter, unit-1, bid-2)" }, heard);
 		Assert.Equal (locals, JNIEnv.LocalRefCount);
+		AssertDisposeFreesBothGlobalRefs (listener);
 	}
 
 	[Fact]
@@ -68,6 +77,7 @@ public class BindingTests
 			"onAdLeftApplication(com.example.InterstitialAdapter)", "onAdClosed(com.example.InterstitialAdapter)", "onAdFailedToLoad(null, 2)",
 			"onAdFailedToLoad(com.example.InterstitialAdapter, com.google.android.gms.ads.AdError)" }, heard);
 		Assert.Equal (locals, JNIEnv.LocalRefCount);
+		AssertDisposeFreesBothGlobalRefs (listener);
 	}
 
 	class Listener (BindingTests t) : JObject, IMediationBannerListener
@@ -111,6 +121,7 @@ public class BindingTests
 	{
 		var receiver = JObject.GetObject<IMediationExtrasReceiver> (Alloc ("com/example/Extras", M + "MediationExtrasReceiver"), JniHandleOwnership.TransferLocalRef);
 		Assert.Equal ("com.example.Extras", JNIEnv.GetClassNameFromInstance (receiver.Handle));
+		AssertDisposeFreesBothGlobalRefs (receiver);
 
 		IntPtr other = Alloc ("com/example/NotAReceiver");
 		var ex = Assert.Throws<InvalidCastException> (() => JObject.GetObject<IMediationExtrasReceiver> (other, JniHandleOwnership.DoNotTransfer));

@@ -34,11 +34,15 @@ public class Object : IJavaObject
 	public void Dispose ()
 	{
 		if (Handle == IntPtr.Zero) return;
+		Dispose (true);
 		var target = JNIEnv.Deref (Handle);
 		if (target.Peer == this) target.Peer = null;
 		JNIEnv.DeleteGlobalRef (Handle);
 		Handle = IntPtr.Zero;
 	}
+
+	/// <summary>Where a subclass frees what it holds besides its handle; the handle is freed after it.</summary>
+	protected virtual void Dispose (bool disposing) { }
 
 	public static T GetObject<T> (IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject =>
 		GetObject<T> (handle, transfer);
