@@ -14,9 +14,9 @@ namespace FenreLor
     /// Listing these configuration changes makes Android keep this activity instead of recreating
     /// it on rotation, resizing or picture-in-picture. Because of that, ActivityCurrent keeps
     /// pointing at the live instance. Portrait is only the starting orientation; SetOrientation can
-    /// change it.
+    /// change it. SupportsPictureInPicture lets ActivarPictureInPicture enter that mode.
     /// </summary>
-    [Activity(Theme = "@style/Maui.SplashTheme", MainLauncher = true, ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation | ConfigChanges.UiMode | ConfigChanges.ScreenLayout | ConfigChanges.SmallestScreenSize, ScreenOrientation = ScreenOrientation.Portrait)]
+    [Activity(Theme = "@style/Maui.SplashTheme", MainLauncher = true, SupportsPictureInPicture = true, ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation | ConfigChanges.UiMode | ConfigChanges.ScreenLayout | ConfigChanges.SmallestScreenSize, ScreenOrientation = ScreenOrientation.Portrait)]
     public class MainActivity : MauiAppCompatActivity
     {
         /// <summary>

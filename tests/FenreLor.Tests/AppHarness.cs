@@ -27,6 +27,8 @@ public sealed class AppHarness : IDisposable
         Environment.SetEnvironmentVariable("FIREBASE_DATA", FirebaseData);
         Environment.SetEnvironmentVariable("DEVICE_DATA", DeviceData);
         Environment.SetEnvironmentVariable("TMDB_BASE_URL", Tmdb.BaseUrl);
+        // Hosts the app names outright (the TMDb image host) go to a closed local port, never out.
+        HttpClient.DefaultProxy = new System.Net.WebProxy("http://127.0.0.1:9") { BypassProxyOnLocal = true };
         Android.OS.Build.VERSION.SdkInt = Android.OS.BuildVersionCodes.VanillaIceCream;
         Alerts.Answers.Clear();
         DeviceServices.Install();

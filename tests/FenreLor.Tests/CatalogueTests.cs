@@ -1,4 +1,5 @@
 // Jobs B5 (catalogue home), B6 (category pages, load-more, ads gate) and B19 (counts).
+using System.Text.RegularExpressions;
 using Firebase.Database.Query;
 using FenreLor.Conexion;
 using FenreLor.Modelo;
@@ -67,15 +68,25 @@ public class CatalogueTests
     [Fact]
     public async Task B6_category_page_pages_by_21_opens_the_film_and_respects_the_ads_gate()
     {
-        using var app = AppHarness.StartCatalogue(app => CaccionC.firebase.Child("Accion").Child("acc-26").PutAsync(new Mpeliculas { Nombre = "Acción 26" }).Wait());
+        using var app = AppHarness.StartCatalogue(app =>
+        {
+            CaccionC.firebase.Child("Accion").Child("acc-26").PutAsync(new Mpeliculas { Nombre = "Acción 26" }).Wait();
+            for (var n = 2; n <= 22; n++)
+                CComediaMusica.firebase.Child("Comedia").Child($"com-{n:00}").PutAsync(new Mpeliculas { Nombre = $"Comedia {n:00}" }).Wait();
+        });
         var start = app.Output.Length;
         app.Tap("btnAccion");
         Assert.Contains("[ad] load interstitial YOUR_ADMOB_INTERSTITIAL_UNIT_ID", app.Output[start..]);
+        var muestras = Regex.Count(app.Output[start..], @"\[ad\] show interstitial");
         var vm = (VMcategoria)Assert.IsType<CategoriaAccion>(app.CurrentPage).BindingContext;
-        await app.WaitUntil(() => vm.ListaaccionMostrada.Count == 21);
+        await app.WaitUntil(() => vm.ListaaccionMostrada.Count == 21 && vm.Listacomedia.Count == 21);
         vm.LoadMoreCommand.Execute(null);
         Assert.Equal(26, vm.ListaaccionMostrada.Count);
         Assert.Equal("Acción 26", vm.ListaaccionMostrada[25].Nombre);
+        // Each genre has its own page: after two action pages, comedy's next page is still its second.
+        vm.LoadMoreCommand.Execute(null);
+        vm.LoadMoreComedias.Execute(null);
+        Assert.Equal(22, vm.Listacomedia.Count);
 
         for (var vez = 0; vez < 2; vez++)
         {
@@ -84,6 +95,15 @@ public class CatalogueTests
             app.Do("back");
         }
         app.Do("back");
+
+        // Opening category pages again adds no handler: each load shows the interstitial as the first one did.
+        for (var vez = 0; vez < 2; vez++)
+        {
+            start = app.Output.Length;
+            app.Tap("btnComedia");
+            Assert.Equal(muestras, Regex.Count(app.Output[start..], @"\[ad\] show interstitial"));
+            app.Do("back");
+        }
 
         Preferences.Set("AdsDisabledUntil", DateTime.Now.AddDays(1));
         start = app.Output.Length;

@@ -94,21 +94,22 @@ namespace FenreLor.VistaModelo
 
 
 
-            // These handlers are added to the shared CrossMauiMTAdmob.Current instance. Each new
-            // VMcategoria adds another pair, and nothing here removes them. An interstitial is
+            // These handlers are added to the shared CrossMauiMTAdmob.Current instance, each once:
+            // a new VMcategoria removes the one already there before adding it. An interstitial is
             // shown as soon as it finishes loading, whatever page is on screen by then.
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += (object sender, EventArgs e) =>
-            {
-                CrossMauiMTAdmob.Current.ShowInterstitial();
-            };
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= MostrarInterstitial;
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded += MostrarInterstitial;
 
             // A rewarded ad is shown as soon as it loads. This class never requests one itself, so
             // this only fires for a rewarded load started elsewhere.
-            CrossMauiMTAdmob.Current.OnRewardedLoaded += (object sender, EventArgs e) =>
-            {
-                CrossMauiMTAdmob.Current.ShowRewarded();
-            };
+            CrossMauiMTAdmob.Current.OnRewardedLoaded -= MostrarRewarded;
+            CrossMauiMTAdmob.Current.OnRewardedLoaded += MostrarRewarded;
         }
+
+        /// <summary>Shows the interstitial that has just loaded (also the catalogue page's handler).</summary>
+        public static void MostrarInterstitial(object sender, EventArgs e) => CrossMauiMTAdmob.Current.ShowInterstitial();
+
+        static void MostrarRewarded(object sender, EventArgs e) => CrossMauiMTAdmob.Current.ShowRewarded();
 
         public ICommand LoadMoreCommand { get; }
         public ICommand LoadMoreCommandc { get; }
@@ -121,19 +122,18 @@ namespace FenreLor.VistaModelo
         public ICommand LoadMoreTerrores { get; }
         public ICommand LoadMoreWesterr { get; }
         /// <summary>
-        /// All ten LoadMore methods share one _pageNumber counter. Advancing one genre raises the
-        /// offset for every other genre. For example, two taps on action and then one on comedy
-        /// makes comedy skip 63 items, not 21.
+        /// Each of the ten LoadMore methods has its own page counter, so advancing one genre leaves
+        /// the offset of every other genre as it was.
         /// </summary>
         void LoadMoreMovies()
         {
             // The counter is raised before the offset is computed. Page 1 is the 21 items set by
             // the initial load, so the first tap gives page 2: skip 21, take 21, which is items 21
             // to 41.
-            _pageNumber++;
+            _pageAccion++;
 
             // Get the items for the current page
-            var itemsToAdd = _listaaccion.Skip(_pageSize * (_pageNumber - 1)).Take(_pageSize);
+            var itemsToAdd = _listaaccion.Skip(_pageSize * (_pageAccion - 1)).Take(_pageSize);
 
             // Add the items to the ObservableCollection
             foreach (var item in itemsToAdd)
@@ -146,14 +146,14 @@ namespace FenreLor.VistaModelo
         }
 
         /// <summary>
-        /// Same paging as LoadMoreMovies, over the science fiction list and the shared counter.
+        /// Same paging as LoadMoreMovies, over the science fiction list and its own counter.
         /// </summary>
         void LoadMoreciencia()
         {
-            _pageNumber++;
+            _pageCiencia++;
 
             // Get the items for the current page
-            var itemsToAdd = _listaciencia.Skip(_pageSize * (_pageNumber - 1)).Take(_pageSize);
+            var itemsToAdd = _listaciencia.Skip(_pageSize * (_pageCiencia - 1)).Take(_pageSize);
 
             // Add the items to the ObservableCollection
             foreach (var item in itemsToAdd)
@@ -167,10 +167,10 @@ namespace FenreLor.VistaModelo
         /// </summary>
         void LoadEstreno()
         {
-            _pageNumber++;
+            _pageEstreno++;
 
             // Get the items for the current page
-            var itemsToAdd = _listaestrenos.Skip(_pageSize * (_pageNumber - 1)).Take(_pageSize);
+            var itemsToAdd = _listaestrenos.Skip(_pageSize * (_pageEstreno - 1)).Take(_pageSize);
 
             // Add the items to the ObservableCollection
             foreach (var item in itemsToAdd)
@@ -184,10 +184,10 @@ namespace FenreLor.VistaModelo
         /// </summary>
         void LoadMoreAnime()
         {
-            _pageNumber++;
+            _pageAnime++;
 
             // Get the items for the current page
-            var itemsToAdd = _listaanime.Skip(_pageSize * (_pageNumber - 1)).Take(_pageSize);
+            var itemsToAdd = _listaanime.Skip(_pageSize * (_pageAnime - 1)).Take(_pageSize);
 
             // Add the items to the ObservableCollection
             foreach (var item in itemsToAdd)
@@ -201,10 +201,10 @@ namespace FenreLor.VistaModelo
         /// </summary>
         void LoadMoreSagas()
         {
-            _pageNumber++;
+            _pageSagas++;
 
             // Get the items for the current page
-            var itemsToAdd = _sagas.Skip(_pageSize * (_pageNumber - 1)).Take(_pageSize);
+            var itemsToAdd = _sagas.Skip(_pageSize * (_pageSagas - 1)).Take(_pageSize);
 
             // Add the items to the ObservableCollection
             foreach (var item in itemsToAdd)
@@ -218,10 +218,10 @@ namespace FenreLor.VistaModelo
         /// </summary>
         void LoadMoreComedia()
         {
-            _pageNumber++;
+            _pageComedia++;
 
             // Get the items for the current page
-            var itemsToAdd = _listacomedia.Skip(_pageSize * (_pageNumber - 1)).Take(_pageSize);
+            var itemsToAdd = _listacomedia.Skip(_pageSize * (_pageComedia - 1)).Take(_pageSize);
 
             // Add the items to the ObservableCollection
             foreach (var item in itemsToAdd)
@@ -234,10 +234,10 @@ namespace FenreLor.VistaModelo
         /// </summary>
         void LoadMoreBaile()
         {
-            _pageNumber++;
+            _pageBaile++;
 
             // Get the items for the current page
-            var itemsToAdd = _listamusica.Skip(_pageSize * (_pageNumber - 1)).Take(_pageSize);
+            var itemsToAdd = _listamusica.Skip(_pageSize * (_pageBaile - 1)).Take(_pageSize);
 
             // Add the items to the ObservableCollection
             foreach (var item in itemsToAdd)
@@ -251,10 +251,10 @@ namespace FenreLor.VistaModelo
         /// </summary>
         void LoadMoreOtaku()
         {
-            _pageNumber++;
+            _pageOtaku++;
 
             // Get the items for the current page
-            var itemsToAdd = _animesotaku.Skip(_pageSize * (_pageNumber - 1)).Take(_pageSize);
+            var itemsToAdd = _animesotaku.Skip(_pageSize * (_pageOtaku - 1)).Take(_pageSize);
 
             // Add the items to the ObservableCollection
             foreach (var item in itemsToAdd)
@@ -267,10 +267,10 @@ namespace FenreLor.VistaModelo
         /// </summary>
         void LoadMoreTerror()
         {
-            _pageNumber++;
+            _pageTerror++;
 
             // Get the items for the current page
-            var itemsToAdd = _listaterror.Skip(_pageSize * (_pageNumber - 1)).Take(_pageSize);
+            var itemsToAdd = _listaterror.Skip(_pageSize * (_pageTerror - 1)).Take(_pageSize);
 
             // Add the items to the ObservableCollection
             foreach (var item in itemsToAdd)
@@ -283,10 +283,10 @@ namespace FenreLor.VistaModelo
         /// </summary>
         void LoadMoreWester()
         {
-            _pageNumber++;
+            _pageWester++;
 
             // Get the items for the current page
-            var itemsToAdd = _listawester.Skip(_pageSize * (_pageNumber - 1)).Take(_pageSize);
+            var itemsToAdd = _listawester.Skip(_pageSize * (_pageWester - 1)).Take(_pageSize);
 
             // Add the items to the ObservableCollection
             foreach (var item in itemsToAdd)
@@ -390,10 +390,11 @@ namespace FenreLor.VistaModelo
         /// </summary>
         private int _pageSize = 21;
         /// <summary>
-        /// This starts at 1 because the initial loads already show page 1. It is never reset when a
-        /// list is reloaded.
+        /// The last page shown of each genre. They start at 1 because the initial loads already show
+        /// page 1. They are never reset when a list is reloaded.
         /// </summary>
-        private int _pageNumber = 1;
+        private int _pageAccion = 1, _pageCiencia = 1, _pageEstreno = 1, _pageAnime = 1, _pageSagas = 1,
+            _pageComedia = 1, _pageBaile = 1, _pageOtaku = 1, _pageTerror = 1, _pageWester = 1;
 
         public List<Mpeliculas> Names
         {

@@ -29,6 +29,7 @@ public partial class DetalleSeries : ContentPage
 
     public DetalleSeries()
 	{
+        InitializeComponent();
         Microsoft.Maui.ApplicationModel.Permissions.RequestAsync<Microsoft.Maui.ApplicationModel.Permissions.Photos>();
 
 
@@ -50,6 +51,8 @@ public partial class DetalleSeries : ContentPage
     string logosel;
     string descargar;
     bool favo = false;
+    /// <summary>Whether LoadPorpularesMovies may still open a suggestion from this page.</summary>
+    bool sugerir = true;
     private bool SinSeeAd = false;
     private bool SeeAd = false; // Has see Ad and Not Found the video
     private bool SeeAds = true; 
@@ -74,8 +77,8 @@ public partial class DetalleSeries : ContentPage
         // same prefix used when building ParametrosPagina.Poster below.
         if (ParametrosRecibe.Poster.Contains(".jpg") || ParametrosRecibe.Poster.Contains(".png"))
         {
-            // The returned task is discarded. The image work runs synchronously inside the call,
-            // so OnAppearing does not continue until the download and pixel sampling are done.
+            // The returned task is discarded. The image work runs on the thread pool, so
+            // OnAppearing goes on while the poster downloads and its pixel is sampled.
             _ = ObtenerColoresPrincipales(ParametrosRecibe.Poster);
         }
         else
@@ -241,13 +244,13 @@ public partial class DetalleSeries : ContentPage
     }
 
     /// <summary>
-    /// The download runs synchronously inside ProcesarImagenPoster, so this Task has already
-    /// finished by the time it is returned. OnAppearing discards it, so any exception thrown while
+    /// ProcesarImagenPoster blocks until the poster has downloaded, so it runs on the thread pool and
+    /// the page's thread goes on. OnAppearing discards this Task, so any exception thrown while
     /// fetching or decoding the poster is not observed there.
     /// </summary>
     async Task ObtenerColoresPrincipales(string urlImagen)
     {
-        ProcesarImagenPoster(urlImagen);
+        await Task.Run(() => ProcesarImagenPoster(urlImagen));
     }
    
     // Función para encontrar el color más dominante en un área de la imagen.
@@ -332,12 +335,13 @@ public partial class DetalleSeries : ContentPage
     {
         // White becomes black here, and the next check then turns that black into the fallback
         // colour. Both white and black therefore end up as FromArgb(24, 2, 39, 255), which has
-        // alpha 24 and a blue-dominant RGB.
-        if (primario == Color.White)
+        // alpha 24 and a blue-dominant RGB. ToArgb compares the values alone, since a named colour
+        // never equals a sampled one.
+        if (primario.ToArgb() == Color.White.ToArgb())
         {
             primario = Color.Black;
         }
-        if (primario == Color.Black)
+        if (primario.ToArgb() == Color.Black.ToArgb())
         {
             primario = Color.FromArgb(24, 2, 39, 255);
         }
@@ -411,16 +415,16 @@ public partial class DetalleSeries : ContentPage
 
         // White samples are replaced by fixed blues. If both samples have equal RGB (alpha
         // ignored), the end becomes the contrast colour so the gradient never renders flat.
-        if (colores[0] == Color.White) { colorInicio = Color.FromArgb(10, 123, 234); } else { colorInicio = colores[0]; }
-        if (colores[1] == Color.White) { colorFin = Color.FromArgb(44, 54, 255); } else if (colores[0].R == colores[1].R && colores[0].G == colores[1].G && colores[0].B == colores[1].B) { colorFin = Color.FromArgb(69, 67, 234); } else { colorFin = colores[1]; }
+        if (colores[0].ToArgb() == Color.White.ToArgb()) { colorInicio = Color.FromArgb(10, 123, 234); } else { colorInicio = colores[0]; }
+        if (colores[1].ToArgb() == Color.White.ToArgb()) { colorFin = Color.FromArgb(44, 54, 255); } else if (colores[0].R == colores[1].R && colores[0].G == colores[1].G && colores[0].B == colores[1].B) { colorFin = Color.FromArgb(69, 67, 234); } else { colorFin = colores[1]; }
 
         // Pure black is lifted to a dark teal so that the distance check below does not treat two
         // black samples as identical.
-        if (colorInicio == Color.Black)
+        if (colorInicio.ToArgb() == Color.Black.ToArgb())
         {
             colorInicio = Color.FromArgb(24, 67, 89);
         }
-        if (colorFin == Color.Black)
+        if (colorFin.ToArgb() == Color.Black.ToArgb())
         {
             colorFin = Color.FromArgb(24, 67, 89);
         }
@@ -454,7 +458,7 @@ public partial class DetalleSeries : ContentPage
 
         // A white start is read as the default blue before the grey check. Only an exact
         // (56,56,56) start triggers the fixed grey pair.
-        if (GradiantInicial == Color.White) { colorBase = Color.FromArgb(10, 123, 234); } else { colorBase = GradiantInicial; }
+        if (GradiantInicial.ToArgb() == Color.White.ToArgb()) { colorBase = Color.FromArgb(10, 123, 234); } else { colorBase = GradiantInicial; }
         if (colorBase == Color.FromArgb(56, 56, 56))
         {
             GradiantInicial = colorGrisInicio;
@@ -478,10 +482,13 @@ public partial class DetalleSeries : ContentPage
     /// <summary>
     /// Picks one title at random from a hand-written suggestion list keyed by the exact current
     /// name, including the "(serie)" suffix. It loads that title's details and pushes a new detail
-    /// page. Names not listed use the default list.
+    /// page with them. Names not listed use the default list. This happens on a page's first
+    /// appearance only, and never from a page that was itself opened as a suggestion.
     /// </summary>
     private async Task LoadPorpularesMovies()
     {
+        if (!sugerir) return;
+        sugerir = false;
         List<string> selectedMovie = new List<string>();
         MainPage mainPage = new MainPage();
         Random rand = new Random();
@@ -635,9 +642,10 @@ public partial class DetalleSeries : ContentPage
                 if (MoviDetail8 != null)
                 {
 
-                    // Each season string must parse as an integer. A label such as "All Seasons"
-                    // makes int.Parse throw, and the outer catch ends the whole suggestion step.
+                    // Each season string but the "All Seasons" label, which is dropped as below,
+                    // must parse as an integer; any other text ends the whole suggestion step.
                     var episodios = MoviDetail8.Mostrarserieseason
+                    .Where(s => s.Season.ToLower() != "all seasons")
                     .Select(s => new Modelos.Season { SeasonNumber = int.Parse(s.Season) }) // Asume que Numeroseason es un string
                     .ToList();
 
@@ -733,9 +741,9 @@ public partial class DetalleSeries : ContentPage
                             etiquetas += " | " + g;
                         }
                     }
-                    // The parameters built above are not passed to this page. The constructor
-                    // taking a string runs InitializeComponent only, and the push is not awaited.
-                    Navigation.PushAsync(new Vistas.DetalleSeries(""));
+                    // The new page gets the parameters built above and opens no suggestion of
+                    // its own. The push is not awaited.
+                    Navigation.PushAsync(new Vistas.DetalleSeries(ComoSerie(ParametrosPagina)) { ParametrosRecibe = ParametrosPagina, sugerir = false });
 
 
                 }
@@ -744,6 +752,7 @@ public partial class DetalleSeries : ContentPage
             else
             {
                 var episodios = MoviDetail.Mostrarserieseason
+                        .Where(s => s.Season.ToLower() != "all seasons")
                         .Select(s => new Modelos.Season { SeasonNumber = int.Parse(s.Season) }) // Asume que Numeroseason es un string
                         .ToList();
                 
@@ -824,7 +833,7 @@ public partial class DetalleSeries : ContentPage
                         etiquetas += " | " + g;
                     }
                 }
-                Navigation.PushAsync(new Vistas.DetalleSeries(""));
+                Navigation.PushAsync(new Vistas.DetalleSeries(ComoSerie(ParametrosPagina)) { ParametrosRecibe = ParametrosPagina, sugerir = false });
             }
         }
         catch (Exception e)
@@ -838,6 +847,9 @@ public partial class DetalleSeries : ContentPage
         // Runs whether or not a suggestion loaded, because it is outside the try.
         Temporada = "";
     }
+    /// <summary>The suggested series as a series list hands it to this page (its view model reads it).</summary>
+    static Modelo.Mpeliculas ComoSerie(Models.Parametros p) => new Modelo.Mpeliculas { ID = p.Id, Nombre = p.Nombre, Descripcion = p.Descripcion, Año = p.Año, Poster = p.Poster, Slider = p.Slider, Calidad = p.Tags, Videos = p.Descargar };
+
     /// <summary>
     /// async void handler. Each branch fires when the picked season differs from the one stored
     /// under "textSe": it hides the other season sections, reloads the details for season N with
@@ -1350,8 +1362,8 @@ public partial class DetalleSeries : ContentPage
     /// </summary>
     public void ProcesarImagenPoster(string input)
     {
-        var client = new HttpClient();
-        HttpResponseMessage getResponse = client.GetAsync(input).Result;
+        using var client = new HttpClient();
+        using HttpResponseMessage getResponse = client.GetAsync(input).Result;
         byte[] getResult = getResponse.Content.ReadAsByteArrayAsync().Result;
 
         ComputeCenterAndAvergae(getResult);
@@ -1461,8 +1473,8 @@ public partial class DetalleSeries : ContentPage
 
     /// <summary>
     /// Toggles the favourite by comparing the current image source text after removing the "File: "
-    /// prefix. Only "btnFavorito" saves and only "estrella_llena_roja" removes. A URI source
-    /// matches neither, so nothing happens.
+    /// prefix: an empty star (the binding's, or the orange one set after a removal) saves, a full
+    /// one (the binding's, or the red one set after a save) removes.
     /// </summary>
     async void OnImageClicked(object sender, EventArgs e)
     {
@@ -1483,6 +1495,8 @@ public partial class DetalleSeries : ContentPage
         switch (btnFavorito.Source.ToString().Replace("File: ", ""))
         {
             case "btnFavorito":
+            case "normalc.png":
+            case "Uri: https://i.postimg.cc/0N3Dq7Z2/estrella-llena-naranja-2.png":
 
 
 
@@ -1528,6 +1542,8 @@ public partial class DetalleSeries : ContentPage
                 }
                 break;
             case "estrella_llena_roja":
+            case "activoc.png":
+            case "Uri: https://i.postimg.cc/65bR2XzY/estrella-llena-roja.png":
                 switch (ParametrosRecibe.OrigenPelicula)
                 {
                     case true:

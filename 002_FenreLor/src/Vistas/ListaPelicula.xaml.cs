@@ -31,10 +31,9 @@ public partial class ListaPelicula : ContentPage
 		InitializeComponent();
         _firebaseService = new CConexionConta();
         // Any interstitial that finishes loading is shown right away, whichever button requested
-        // it.
-        CrossMauiMTAdmob.Current.OnInterstitialLoaded += delegate {
-            CrossMauiMTAdmob.Current.ShowInterstitial();
-        };
+        // it. The handler is the view model's, added once however often it is asked for.
+        CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
+        CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
 
         // Same for rewarded ads: showing follows loading with no extra step.
         CrossMauiMTAdmob.Current.OnRewardedLoaded += delegate {
@@ -131,11 +130,9 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            // This adds another handler each time the button is clicked, on top of the one
-            // attached in the constructor, so every handler present runs on the next load.
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += delegate {
-                CrossMauiMTAdmob.Current.ShowInterstitial();
-            };
+            // The handler is removed before it is added again, so repeated clicks leave one.
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
         }
 
         await Navigation.PushAsync(new CategoriaAccion());
@@ -145,9 +142,8 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += delegate {
-                CrossMauiMTAdmob.Current.ShowInterstitial();
-            };
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
         }
 
         await Navigation.PushAsync(new CienciaFiccion());
@@ -158,9 +154,8 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += delegate {
-                CrossMauiMTAdmob.Current.ShowInterstitial();
-            };
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
         }
 
         await Navigation.PushAsync(new CategoriaTerror());
@@ -172,9 +167,8 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += delegate {
-                CrossMauiMTAdmob.Current.ShowInterstitial();
-            };
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
         }
 
         await Navigation.PushAsync(new CategoriaOtaku());
@@ -185,9 +179,8 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += delegate {
-                CrossMauiMTAdmob.Current.ShowInterstitial();
-            };
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
         }
 
         await Navigation.PushAsync(new CategoriaBaile());
@@ -198,9 +191,8 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += delegate {
-                CrossMauiMTAdmob.Current.ShowInterstitial();
-            };
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
         }
         await Navigation.PushAsync(new CategoriaAnime());
     }
@@ -210,9 +202,8 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += delegate {
-                CrossMauiMTAdmob.Current.ShowInterstitial();
-            };
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
         }
 
         await Navigation.PushAsync(new CategoriaComedia());
@@ -223,9 +214,8 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += delegate {
-                CrossMauiMTAdmob.Current.ShowInterstitial();
-            };
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
         }
 
         await Navigation.PushAsync(new CategoriaSeries());
@@ -236,9 +226,8 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += delegate {
-                CrossMauiMTAdmob.Current.ShowInterstitial();
-            };
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
         }
 
         await Navigation.PushAsync(new RegistrarPedidos());
@@ -249,9 +238,8 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += delegate {
-                CrossMauiMTAdmob.Current.ShowInterstitial();
-            };
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
         }
         await Navigation.PushAsync(new CategoriaEstreno());
     }
@@ -288,9 +276,8 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += delegate {
-                CrossMauiMTAdmob.Current.ShowInterstitial();
-            };
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
         }
 
         await Navigation.PushAsync(new CategoriaWester());
@@ -326,9 +313,8 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += delegate {
-                CrossMauiMTAdmob.Current.ShowInterstitial();
-            };
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
         }
 
         await Navigation.PushAsync(new CategoriaSaga());

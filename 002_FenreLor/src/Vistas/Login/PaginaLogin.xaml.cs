@@ -46,14 +46,18 @@ public partial class PaginaLogin : ContentPage
             // spaces count as part of the password.
             var ingreso = await metodos.ValidarCuenta(txtlogin.Text.Trim(), txtcontraseña.Text);
 
-            // When ValidarCuenta returns false the loading dialog stays up and no alert is shown;
-            // only an exception hides it and reports bad credentials.
+            // A false result or an exception hides the loading dialog and reports bad credentials.
             if (ingreso)
             {
                 UserDialogs.Instance.HideHud();
                 // Replacing MainPage starts a fresh navigation stack, so back cannot return to the
                 // sign-in page.
                 Application.Current.MainPage = new NavigationPage(new ListaPelicula());
+            }
+            else
+            {
+                UserDialogs.Instance.HideHud();
+                await DisplayAlert("Alerta", "Correo o contraseña invalidos", "OK");
             }
         }
         catch (Exception)

@@ -2,6 +2,7 @@
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
+using System.Reflection;
 
 namespace Android.App
 {
@@ -37,8 +38,11 @@ namespace Android.App
             Console.WriteLine("[activity] finished");
         }
 
+        /// <summary>Throws, as Android does, unless the activity's manifest entry declares SupportsPictureInPicture.</summary>
         public bool EnterPictureInPictureMode(PictureInPictureParams @params)
         {
+            if (GetType().GetCustomAttribute<ActivityAttribute>()?.SupportsPictureInPicture != true)
+                throw new InvalidOperationException("Current activity does not support picture-in-picture");
             IsInPictureInPictureMode = true;
             Console.WriteLine($"[pip] entered {@params.AspectRatio}");
             return true;

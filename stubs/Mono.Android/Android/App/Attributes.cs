@@ -10,6 +10,7 @@ namespace Android.App
         public bool MainLauncher { get; set; }
         public ConfigChanges ConfigurationChanges { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }
+        public bool SupportsPictureInPicture { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
