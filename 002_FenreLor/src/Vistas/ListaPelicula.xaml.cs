@@ -32,8 +32,7 @@ public partial class ListaPelicula : ContentPage
         _firebaseService = new CConexionConta();
         // Any interstitial that finishes loading is shown right away, whichever button requested
         // it. The handler is the view model's, added once however often it is asked for.
-        CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
-        CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
+        VMcategoria.SuscribirInterstitial();
 
         // Same for rewarded ads: showing follows loading with no extra step.
         CrossMauiMTAdmob.Current.OnRewardedLoaded += delegate {
@@ -130,9 +129,8 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            // The handler is removed before it is added again, so repeated clicks leave one.
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
+            // Repeated clicks leave one handler.
+            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaAccion());
@@ -142,8 +140,7 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
+            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CienciaFiccion());
@@ -154,8 +151,7 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
+            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaTerror());
@@ -167,8 +163,7 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
+            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaOtaku());
@@ -179,8 +174,7 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
+            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaBaile());
@@ -191,8 +185,7 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
+            VMcategoria.SuscribirInterstitial();
         }
         await Navigation.PushAsync(new CategoriaAnime());
     }
@@ -202,8 +195,7 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
+            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaComedia());
@@ -214,8 +206,7 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
+            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaSeries());
@@ -226,8 +217,7 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
+            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new RegistrarPedidos());
@@ -238,8 +228,7 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
+            VMcategoria.SuscribirInterstitial();
         }
         await Navigation.PushAsync(new CategoriaEstreno());
     }
@@ -276,8 +265,7 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
+            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaWester());
@@ -313,8 +301,7 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= VMcategoria.MostrarInterstitial;
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += VMcategoria.MostrarInterstitial;
+            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaSaga());
