@@ -12,6 +12,13 @@ using System.Timers;
 using Plugin.MauiMTAdmob;
 using FenreLor.Vistas.Categoria;
 using FenreLor.ServiciosTmdb;
+using FFImageLoading.Maui;
+using CommunityToolkit.Maui.Views;
+using Firebase.Database;
+using Firebase.Database.Query;
+using FenreLor;
+using TMDbLib.Objects.General;
+using TMDbLib.Objects.TvShows;
 
 namespace FenreLor.Vistas;
 

@@ -1,5 +1,0 @@
-namespace FenreLor.Vistas;
-
-public partial class ListaPelicula : ContentPage
-{
-}

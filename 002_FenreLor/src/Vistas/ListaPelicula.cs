@@ -1,9 +1,0 @@
-using FFImageLoading.Maui;
-using FenreLor.Modelo;
-
-namespace FenreLor.Vistas;
-
-public partial class ListaPelicula : ContentPage
-{
-	
-}
