@@ -115,8 +115,8 @@ public partial class ListaPelicula : ContentPage
         var variableobj = new VMnegocios();
         var obj = new Mnegocios();
         obj.idusuario = iduser;
-        var foo = await variableobj.MostrarNegociosPorIduser(obj);
-        foreach (var c in foo)
+        var negocios = await variableobj.MostrarNegociosPorIduser(obj);
+        foreach (var c in negocios)
         {
             foto.Source = c.foto;
             this.idnegocio = c.idnegocio;
@@ -285,15 +285,15 @@ public partial class ListaPelicula : ContentPage
     private void accion_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
         var previousSelection = e.PreviousSelection.FirstOrDefault() as Mpeliculas;
-        string animal;
+        string poster;
         if (previousSelection != null)
         {
-            animal = previousSelection.Poster;
+            poster = previousSelection.Poster;
         }
         var currentSelection = e.CurrentSelection.FirstOrDefault() as Mpeliculas;
         if (currentSelection != null)
         {
-            animal = currentSelection.Poster;
+            poster = currentSelection.Poster;
         }
         LimpiarSeleccion(sender, e);
     }

@@ -9,13 +9,13 @@ public partial class ListaSeries : ContentPage
     private CarouselView Carousel;
     private Image foto;
     private IndicatorView CardView;
-    private CollectionView estreno, pedidoo, accion, ciencia, comedia, wester;
+    private CollectionView estreno, crimen, accion, drama, reality, cienciaFiccion;
 
     public ListaSeries()
     {
         InitializeComponent();
         BindingContext = new VMlistaseries(Navigation);
-        foreach (var lista in new[] { estreno, pedidoo, accion, ciencia, comedia, wester })
+        foreach (var lista in new[] { estreno, crimen, accion, drama, reality, cienciaFiccion })
         {
             lista.SelectionMode = SelectionMode.Single;
             lista.SelectionChanged += Serie_SelectionChanged;
@@ -47,11 +47,11 @@ public partial class ListaSeries : ContentPage
         foto = new Image();
         CardView = new IndicatorView();
         estreno = new CollectionView();
-        pedidoo = new CollectionView();
+        crimen = new CollectionView();
         accion = new CollectionView();
-        ciencia = new CollectionView();
-        comedia = new CollectionView();
-        wester = new CollectionView();
+        drama = new CollectionView();
+        reality = new CollectionView();
+        cienciaFiccion = new CollectionView();
 
         var raiz = new Grid
         {
@@ -171,11 +171,11 @@ public partial class ListaSeries : ContentPage
 
         // Filas por categoria
         contenido.Children.Add(CrearSeccion(2, new Thickness(10, 10), "Estrenos", false, estreno, "ListaEstrenos", PlantillaEstrenos));
-        contenido.Children.Add(CrearSeccion(3, new Thickness(10, 15, 5, 0), "Crimen", true, pedidoo, "ListaCrimen", PlantillaCrimen));
+        contenido.Children.Add(CrearSeccion(3, new Thickness(10, 15, 5, 0), "Crimen", true, crimen, "ListaCrimen", PlantillaCrimen));
         contenido.Children.Add(CrearSeccion(4, new Thickness(10, 15, 5, 0), "Acción", true, accion, "ListaAccion", PlantillaAccion));
-        contenido.Children.Add(CrearSeccion(5, new Thickness(10, 0), "Drama", true, ciencia, "ListaDrama", PlantillaDrama));
-        contenido.Children.Add(CrearSeccion(6, new Thickness(10, 0), "Reality", true, comedia, "ListaReality", PlantillaReality));
-        contenido.Children.Add(CrearSeccion(7, new Thickness(10, 0), "Ciencia Ficción", true, wester, "ListaCiencia", PlantillaCiencia));
+        contenido.Children.Add(CrearSeccion(5, new Thickness(10, 0), "Drama", true, drama, "ListaDrama", PlantillaDrama));
+        contenido.Children.Add(CrearSeccion(6, new Thickness(10, 0), "Reality", true, reality, "ListaReality", PlantillaReality));
+        contenido.Children.Add(CrearSeccion(7, new Thickness(10, 0), "Ciencia Ficción", true, cienciaFiccion, "ListaCiencia", PlantillaCiencia));
 
         var desplazamiento = new ScrollView { Content = contenido };
         Grid.SetRow(desplazamiento, 1);

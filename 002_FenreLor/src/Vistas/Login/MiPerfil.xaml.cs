@@ -80,11 +80,11 @@ public partial class MiPerfil : ContentPage
     {
         base.OnAppearing();
 		Shell.SetTabBarIsVisible(this, false);
-        var arggConstructor = Preferences.Get("Email", "");
+        var correoGuardado = Preferences.Get("Email", "");
         // OnAppearing runs on every return to this page, so the account fetch and avatar load
         // repeat each time; with no saved "Email" preference nothing is fetched and the fields
         // keep what they last showed.
-        if (!string.IsNullOrEmpty(arggConstructor))
+        if (!string.IsNullOrEmpty(correoGuardado))
 
             Task.Run(() =>
             {
@@ -97,7 +97,7 @@ public partial class MiPerfil : ContentPage
                 // Entries may only be touched on the main thread, so the fetch is awaited inside
                 // the dispatched lambda and the fields are read from UsersFirebase only after it
                 // completes.
-                await UsersFirebase.GetModeloUsuario(arggConstructor);
+                await UsersFirebase.GetModeloUsuario(correoGuardado);
 
                 // The values come from static members of UsersFirebase, so they hold whatever the
                 // last GetModeloUsuario call stored.
