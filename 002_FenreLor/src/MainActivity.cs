@@ -73,7 +73,7 @@ namespace FenreLor
         {
             // PictureInPictureParams and EnterPictureInPictureMode(params) need API 26 (Android
             // O).
-            return (int)Android.OS.Build.VERSION.SdkInt >= (int)Android.OS.BuildVersionCodes.O;
+            return Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O;
         }
 
         /// <summary>

@@ -697,7 +697,7 @@ namespace FenreLor.VistaModelo
                 // Only title, poster, overview, backdrop and video are copied. Any other
                 // MoviesTmdb field stays at its default, so detail pages built from these items
                 // cannot rely on other fields.
-                var foundNinv = new MoviesTmdb
+                Movies.Add(new MoviesTmdb
                 {
                     // Asegúrate de mapear las propiedades correctamente si son diferentes
                     title = movie.Title,
@@ -705,8 +705,7 @@ namespace FenreLor.VistaModelo
                     overview = movie.Overview,
                     backdrop_path = movie.BackdropPath,
                     video = movie.Video
-                };
-                Movies.Add(foundNinv);
+                });
             }
         }
 
@@ -742,7 +741,7 @@ namespace FenreLor.VistaModelo
             PopularSeries = new ObservableCollection<MoviesTmdb>();
             foreach (var movie in popularMovies.Results)
             {
-                var poseida = new MoviesTmdb
+                PopularSeries.Add(new MoviesTmdb
                 {
                     // Asegúrate de mapear las propiedades correctamente si son diferentes
                     title = movie.Title,
@@ -750,8 +749,7 @@ namespace FenreLor.VistaModelo
                     overview = movie.Overview,
                     backdrop_path = movie.BackdropPath,
                     video = movie.Video
-                };
-                PopularSeries.Add(poseida);
+                });
             }
         }
 
@@ -771,7 +769,7 @@ namespace FenreLor.VistaModelo
             PeliTmdbok = new ObservableCollection<MoviesTmdb>();
             foreach (var movie in popularMovies.Results)
             {
-                var poseida = new MoviesTmdb
+                PeliTmdbok.Add(new MoviesTmdb
                 {
                     // Asegúrate de mapear las propiedades correctamente si son diferentes
                     title = movie.Title,
@@ -779,8 +777,7 @@ namespace FenreLor.VistaModelo
                     overview = movie.Overview,
                     backdrop_path = movie.BackdropPath,
                     video = movie.Video
-                };
-                PeliTmdbok.Add(poseida);
+                });
             }
         }
 

@@ -66,7 +66,6 @@ public partial class DetalleSeries : ContentPage
     protected override void OnDisappearing()
     {
         base.OnDisappearing();
-        var service = new Servicios.ServiciosDinamicos();
     }
 
     protected override async void OnAppearing()
@@ -274,8 +273,7 @@ public partial class DetalleSeries : ContentPage
                 }
             }
         }
-        Color colorDominante = colorConteo.OrderByDescending(c => c.Value).First().Key;
-        return colorDominante;
+        return colorConteo.OrderByDescending(c => c.Value).First().Key;
     }
     /// <summary>
     /// Samples two bands. The first is the top-left half-width strip of 1/8 height. The second is a
@@ -415,8 +413,8 @@ public partial class DetalleSeries : ContentPage
 
         // White samples are replaced by fixed blues. If both samples have equal RGB (alpha
         // ignored), the end becomes the contrast colour so the gradient never renders flat.
-        if (colores[0].ToArgb() == Color.White.ToArgb()) { colorInicio = Color.FromArgb(10, 123, 234); } else { colorInicio = colores[0]; }
-        if (colores[1].ToArgb() == Color.White.ToArgb()) { colorFin = Color.FromArgb(44, 54, 255); } else if (colores[0].R == colores[1].R && colores[0].G == colores[1].G && colores[0].B == colores[1].B) { colorFin = Color.FromArgb(69, 67, 234); } else { colorFin = colores[1]; }
+        if (colores[0].ToArgb() == Color.White.ToArgb()) { colorInicio = colorInicioDefecto; } else { colorInicio = colores[0]; }
+        if (colores[1].ToArgb() == Color.White.ToArgb()) { colorFin = colorFinDefecto; } else if (colores[0].R == colores[1].R && colores[0].G == colores[1].G && colores[0].B == colores[1].B) { colorFin = colorContraste; } else { colorFin = colores[1]; }
 
         // Pure black is lifted to a dark teal so that the distance check below does not treat two
         // black samples as identical.
@@ -458,7 +456,7 @@ public partial class DetalleSeries : ContentPage
 
         // A white start is read as the default blue before the grey check. Only an exact
         // (56,56,56) start triggers the fixed grey pair.
-        if (GradiantInicial.ToArgb() == Color.White.ToArgb()) { colorBase = Color.FromArgb(10, 123, 234); } else { colorBase = GradiantInicial; }
+        if (GradiantInicial.ToArgb() == Color.White.ToArgb()) { colorBase = colorInicioDefecto; } else { colorBase = GradiantInicial; }
         if (colorBase == Color.FromArgb(56, 56, 56))
         {
             GradiantInicial = colorGrisInicio;
@@ -619,18 +617,14 @@ public partial class DetalleSeries : ContentPage
         try
         {
             var service = new Servicios.ServiciosDinamicos();
-            var apiService = service;
-            List<string> selected = new List<string>(items);
-            // rand.Next(Count) returns 0..Count-1, so every entry in items can be chosen. items is
+            // rand.Next(Length) returns 0..Length-1, so every entry in items can be chosen. items is
             // never empty here because every branch assigns a non-empty array.
-            var selectedItem = selected[rand.Next(selected.Count)];
-
-            string Nombre = selectedItem;
+            var selectedItem = items[rand.Next(items.Length)];
 
 
 
 
-            var MoviDetail = await service.ObtenerDetalleSerie(Nombre);
+            var MoviDetail = await service.ObtenerDetalleSerie(selectedItem);
             // On a null result, one retry is made with a fresh random pick from the same list.
             // That pick may be the same title again. If the retry is also null, nothing is pushed.
             if (MoviDetail == null)
@@ -638,7 +632,7 @@ public partial class DetalleSeries : ContentPage
                 // Manejar el caso donde MoviDetail es null
 
                 MainPage mainPage8 = new MainPage();
-                var MoviDetail8 = await apiService.ObtenerDetalleSerie(items[rand.Next(items.Length)]);
+                var MoviDetail8 = await service.ObtenerDetalleSerie(items[rand.Next(items.Length)]);
                 if (MoviDetail8 != null)
                 {
 
@@ -1304,7 +1298,6 @@ public partial class DetalleSeries : ContentPage
         // Cleared before the guard, so deselection leaves EpisodeTitle empty.
         EpisodeTitle.Clear();
 
-        CollectionView collectionView = (CollectionView)sender;
         if (e.CurrentSelection.Count() > 0)
         {
             // A negative Number leaves EpisodeTitle empty and the ad flags unchanged.
@@ -1380,11 +1373,10 @@ public partial class DetalleSeries : ContentPage
         var bitmap1 = new System.Drawing.Bitmap(baseDataStream);
         SingleColor centerPoint = getCenterPoint(bitmap1);
         bitmap1.Dispose();
-        bitmap1 = null;
         // Joins the X and Y components as plain text with no separator and leaves Z out. For
         // example, X = 200 and Y = 30 give "20030", and so does X = 20 with Y = 030, so the string
         // cannot be split back into channels.
-        ParametrosRecibe.ColorCode = centerPoint.color.X + "" + "" + centerPoint.color.Y;
+        ParametrosRecibe.ColorCode = centerPoint.color.X + "" + centerPoint.color.Y;
     }
     /// <summary>
     /// Samples only the single pixel at the integer midpoint. A 500x750 image reads pixel (250,
@@ -1431,9 +1423,9 @@ public partial class DetalleSeries : ContentPage
         else if (colorRectangulo.R >= 20 && colorRectangulo.G >= 20 && colorRectangulo.B >= 20)
         {
 
-            if (Math.Abs((int)(colorRectangulo.R - colorCirculo.R)) <= 60 &&
-             Math.Abs((int)(colorRectangulo.G - colorCirculo.G)) <= 60 &&
-             Math.Abs((int)(colorRectangulo.B - colorCirculo.B)) <= 60)
+            if (Math.Abs(colorRectangulo.R - colorCirculo.R) <= 60 &&
+             Math.Abs(colorRectangulo.G - colorCirculo.G) <= 60 &&
+             Math.Abs(colorRectangulo.B - colorCirculo.B) <= 60)
             {
 
                 /*
@@ -1455,12 +1447,12 @@ public partial class DetalleSeries : ContentPage
 
 
 
-        if ((byte)colorRectangulo.R == 0 & (byte)colorRectangulo.G == 0 & (byte)colorRectangulo.B == 0)
+        if (colorRectangulo.R == 0 & colorRectangulo.G == 0 & colorRectangulo.B == 0)
         {
             colorRectangulo = Color.FromArgb(255, 0, 0);
         }
 
-        if ((byte)colorCirculo.R == 0 & (byte)colorCirculo.G == 0 & (byte)colorCirculo.B == 0)
+        if (colorCirculo.R == 0 & colorCirculo.G == 0 & colorCirculo.B == 0)
         {
             colorCirculo = Color.FromArgb(255, 170, 130);
         }
