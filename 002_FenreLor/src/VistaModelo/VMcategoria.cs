@@ -97,22 +97,13 @@ namespace FenreLor.VistaModelo
             // These handlers are added to the shared CrossMauiMTAdmob.Current instance, each once:
             // a new VMcategoria removes the one already there before adding it. An interstitial is
             // shown as soon as it finishes loading, whatever page is on screen by then.
-            SuscribirInterstitial();
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= MostrarInterstitial;
+            CrossMauiMTAdmob.Current.OnInterstitialLoaded += MostrarInterstitial;
 
             // A rewarded ad is shown as soon as it loads. This class never requests one itself, so
             // this only fires for a rewarded load started elsewhere.
             CrossMauiMTAdmob.Current.OnRewardedLoaded -= MostrarRewarded;
             CrossMauiMTAdmob.Current.OnRewardedLoaded += MostrarRewarded;
-        }
-
-        /// <summary>
-        /// Adds the handler that shows each interstitial as soon as it loads, once: the one already
-        /// there is removed first, so the view models and the catalogue page's buttons share it.
-        /// </summary>
-        public static void SuscribirInterstitial()
-        {
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded -= MostrarInterstitial;
-            CrossMauiMTAdmob.Current.OnInterstitialLoaded += MostrarInterstitial;
         }
 
         static void MostrarInterstitial(object sender, EventArgs e) => CrossMauiMTAdmob.Current.ShowInterstitial();

@@ -37,16 +37,9 @@ public partial class ListaPelicula : ContentPage
 	{
 		InitializeComponent();
         _firebaseService = new CConexionConta();
-        // Any interstitial that finishes loading is shown right away, whichever button requested
-        // it. The handler is the view model's, added once however often it is asked for.
-        VMcategoria.SuscribirInterstitial();
-
-        // Same for rewarded ads: showing follows loading with no extra step.
-        CrossMauiMTAdmob.Current.OnRewardedLoaded += delegate {
-            CrossMauiMTAdmob.Current.ShowRewarded();
-        };
-
-        // The view model receives this page's Navigation so it can push pages itself.
+        // The view model receives this page's Navigation so it can push pages itself. It also adds,
+        // once however many are built, the handlers that show any interstitial or rewarded ad as
+        // soon as it finishes loading, whichever button requested it.
         BindingContext = new VMcategoria(Navigation);
         System.Timers.Timer aTimer = new System.Timers.Timer();
         aTimer.Elapsed += new ElapsedEventHandler(DisplayTimeEvent);
@@ -136,8 +129,6 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            // Repeated clicks leave one handler.
-            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaAccion());
@@ -147,7 +138,6 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CienciaFiccion());
@@ -158,7 +148,6 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaTerror());
@@ -170,7 +159,6 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaOtaku());
@@ -181,7 +169,6 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaBaile());
@@ -192,7 +179,6 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            VMcategoria.SuscribirInterstitial();
         }
         await Navigation.PushAsync(new CategoriaAnime());
     }
@@ -202,7 +188,6 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaComedia());
@@ -213,7 +198,6 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaSeries());
@@ -224,7 +208,6 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new RegistrarPedidos());
@@ -235,7 +218,6 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            VMcategoria.SuscribirInterstitial();
         }
         await Navigation.PushAsync(new CategoriaEstreno());
     }
@@ -272,7 +254,6 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaWester());
@@ -308,7 +289,6 @@ public partial class ListaPelicula : ContentPage
         if (!AdsHelper.AreAdsDisabled())
         {
             CrossMauiMTAdmob.Current.LoadInterstitial("YOUR_ADMOB_INTERSTITIAL_UNIT_ID");
-            VMcategoria.SuscribirInterstitial();
         }
 
         await Navigation.PushAsync(new CategoriaSaga());
